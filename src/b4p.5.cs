@@ -2,8 +2,6 @@ namespace Dbasic
 {
   using dzImage;
   using ControlsExDevice;
-  using FormLib;
-  using Registry;
   using System;
   using System.Drawing;
   using System.IO;

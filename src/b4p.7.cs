@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Collections;
 using Dbasic;
 using Dbasic.EnhancedControls;
-using NotifyIcon;
 
 namespace Dbasic {
 	public partial class b4p {

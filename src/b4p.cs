@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using FormLib;
-using Microsoft.WindowsCE.Forms;
 using Registry;
 using ControlsExDevice;
 using HTTP;
@@ -137,6 +136,8 @@ namespace Dbasic
 		public string dateFormat = "";
 		public string timeFormat = "";
 		public string b4pdir = "";
+		// Every number is parsed and formatted with "." as the decimal point, whatever the machine's culture.
+		public System.Globalization.CultureInfo cul = System.Globalization.CultureInfo.InvariantCulture;
 		private string cPPC = "";
 		public Thread tdRunning;
 		public Exception lastError;
@@ -324,12 +325,12 @@ namespace Dbasic
 				//file:\root unix and windows
 				cPPC = "true";
 				//if running exe from ~ in windows CE, take out file:\
-				if (b4pdir.StartsWith("file:\\"))
+				if (b4pdir.StartsWith("file:\\") || b4pdir.StartsWith("file:/"))
 				{
-					// The path loses its six-character "file:\" prefix. cPPC becomes "false" only
-					// when that prefix was present and the platform is not Windows CE. Without the
-					// prefix it stays "true" on any platform.
-					b4pdir = b4pdir.Remove(0,6);
+					// The path loses its "file:\" prefix, or on Mono its "file:" before the root
+					// "/". cPPC becomes "false" only when such a prefix was present and the
+					// platform is not Windows CE. Without the prefix it stays "true" on any platform.
+					b4pdir = b4pdir.Remove(0, b4pdir[5] == '/' ? 5 : 6);
 					//if not running on WindowsCE, set cPPC variable
 					if (Environment.OSVersion.Platform != PlatformID.WinCE) cPPC = "false";
 				}

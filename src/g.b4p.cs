@@ -161,9 +161,6 @@ namespace Dbasic
 					var__main_line = ((System.IO.StreamReader )htStreams["_main_c1"]).ReadLine();
 					var__main_geo_lat = var__main_line == null ? "@eof@" : var__main_line;
 					((System.Windows.Forms.Control)__main_txtlat).Text = var__main_geo_lat;
-					// gl and gb are set only here. The default branch leaves their earlier values.
-					var__main_gl = ((var__main_geo_lon == "" ? 0 : double.Parse(var__main_geo_lon, cul)) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul);
-					var__main_gb = ((var__main_geo_lat == "" ? 0 : double.Parse(var__main_geo_lat, cul)) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul);
 					var__main_line = ((System.IO.StreamReader )htStreams["_main_c1"]).ReadLine();
 					var__main_zt = var__main_line == null ? "@eof@" : var__main_line;
 					((System.Windows.Forms.Control)__main_txtzt).Text = var__main_zt;
@@ -199,6 +196,9 @@ namespace Dbasic
 					((System.Windows.Forms.Control)__main_txtfocalep).Text = "14";
 					((System.Windows.Forms.Control)__main_txtafov).Text = "65";
 				}
+				// gl and gb, the place in radians, follow from either branch.
+				var__main_gl = ((var__main_geo_lon == "" ? 0 : double.Parse(var__main_geo_lon, cul)) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul);
+				var__main_gb = ((var__main_geo_lat == "" ? 0 : double.Parse(var__main_geo_lat, cul)) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul);
 				// This call must follow the branch above, because it reads the three optics text
 				// boxes just filled.
 				__main_imgbuttscopeok_click();

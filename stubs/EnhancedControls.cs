@@ -371,8 +371,11 @@ namespace Dbasic.EnhancedControls
 				((MenuItem)parent).MenuItems.Add(this);
 				return;
 			}
+			// The menu bar takes no room from the client area, which stays as large as the screen allows.
+			Size client = form.ClientSize;
 			if (form.Menu == null) form.Menu = new MainMenu();
 			form.Menu.MenuItems.Add(this);
+			form.ClientSize = client;
 		}
 
 		public void AddEvents()

@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
@@ -15,6 +16,20 @@ namespace ChosaTests
 	{
 		public static readonly string Folder = Path.GetDirectoryName(typeof(b4p).Assembly.Location);
 		public readonly b4p Program = (b4p)FormatterServices.GetUninitializedObject(typeof(b4p));
+		private static SkyView.Server skyView;
+
+		/// <summary>The SkyView stand-in on a free loopback port, as the program's proxy.</summary>
+		public static SkyView.Server SkyView
+		{
+			get
+			{
+				if (skyView != null) return skyView;
+				skyView = new SkyView.Server(0, Folder);
+				skyView.Start();
+				WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", skyView.Port);
+				return skyView;
+			}
+		}
 
 		/// <summary>Runs the program from a clean folder (or with the given chosa.ini lines) and the steps in its loop.</summary>
 		public static void Run(Action<Chosa> steps, string[] ini = null)

@@ -246,7 +246,7 @@ public partial class b4p
 	{
 		try
 		{
-			var__main_banner = ((String)((String)(Other.SubString(((String)var__main_banner), (int)(1), (int)(( (((String)var__main_banner).Length)-1) )))+(Other.SubString(((String)var__main_banner), (int)(1), (int)(1)))));
+			var__main_banner = ((String)((String)(Other.SubString(((String)var__main_banner), (int)(1), (int)(( (((String)var__main_banner).Length)-1) )))+(Other.SubString(((String)var__main_banner), (int)(0), (int)(1)))));
 			__main_labban.Text = ((String)var__main_banner);
 			return "";
 		}

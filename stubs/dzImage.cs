@@ -1,6 +1,7 @@
-// Replacement for the dzImage image library that src/ calls (dzImage.ImageClass): flips, rotation,
+// Replacement for the dzImage image library that src/ calls (dzImage.ImageClass): flips, quarter turns,
 // copies and negatives with System.Drawing. Each returns a new picture, but InvertImage, which turns
 // the given picture into its negative in place and returns it.
+using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
@@ -11,31 +12,28 @@ namespace dzImage
 	{
 		public Bitmap FlipHorizontal(Image image)
 		{
-			return Turned(image, RotateFlipType.RotateNoneFlipX);
+			return Change(new Bitmap(image), (pixels, width) =>
+			{
+				for (int row = 0; row < pixels.Length; row += width)
+					Array.Reverse(pixels, row, width);
+			});
 		}
 
 		public Bitmap FlipVertical(Image image)
 		{
-			return Turned(image, RotateFlipType.RotateNoneFlipY);
+			return Change(new Bitmap(image), (pixels, width) =>
+			{
+				int[] rows = (int[])pixels.Clone();
+				for (int row = 0; row < pixels.Length; row += width)
+					Array.Copy(rows, pixels.Length - width - row, pixels, row, width);
+			});
 		}
 
-		private static Bitmap Turned(Image image, RotateFlipType turn)
-		{
-			Bitmap copy = new Bitmap(image);
-			copy.RotateFlip(turn);
-			return copy;
-		}
-
-		/// <summary>Turned clockwise about its centre, in a picture of the same size.</summary>
+		/// <summary>Turned clockwise by the given multiple of 90 degrees.</summary>
 		public Bitmap RotateImage(Image image, int degrees)
 		{
-			Bitmap turned = new Bitmap(image.Width, image.Height);
-			using (Graphics g = Graphics.FromImage(turned))
-			{
-				g.TranslateTransform(image.Width / 2f, image.Height / 2f);
-				g.RotateTransform(degrees);
-				g.DrawImage(image, -image.Width / 2f, -image.Height / 2f, image.Width, image.Height);
-			}
+			Bitmap turned = new Bitmap(image);
+			turned.RotateFlip((RotateFlipType)((degrees / 90 % 4 + 4) % 4));
 			return turned;
 		}
 
@@ -53,12 +51,20 @@ namespace dzImage
 
 		public static Bitmap InvertImage(Bitmap image)
 		{
-			Rectangle all = new Rectangle(0, 0, image.Width, image.Height);
-			BitmapData data = image.LockBits(all, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+			return Change(image, (pixels, width) =>
+			{
+				for (int i = 0; i < pixels.Length; i++)
+					pixels[i] ^= 0x00FFFFFF;
+			});
+		}
+
+		/// <summary>Hands the picture's pixels, as 32-bit ARGB rows of the given width, to the change and writes them back.</summary>
+		private static Bitmap Change(Bitmap image, Action<int[], int> change)
+		{
+			BitmapData data = image.LockBits(new Rectangle(0, 0, image.Width, image.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 			int[] pixels = new int[image.Width * image.Height];
 			Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
-			for (int i = 0; i < pixels.Length; i++)
-				pixels[i] ^= 0x00FFFFFF;
+			change(pixels, image.Width);
 			Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
 			image.UnlockBits(data);
 			return image;

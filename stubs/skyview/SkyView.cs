@@ -99,7 +99,7 @@ namespace SkyView
 		private static void Send(Stream stream, string type, byte[] body)
 		{
 			string head = (type == null ? "HTTP/1.1 404 Not Found\r\nContent-Type: text/plain" : "HTTP/1.1 200 OK\r\nContent-Type: " + type)
-				+ "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n";
+				+ "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\nProxy-Connection: close\r\n\r\n";
 			byte[] headBytes = Encoding.ASCII.GetBytes(head);
 			stream.Write(headBytes, 0, headBytes.Length);
 			stream.Write(body, 0, body.Length);

@@ -1,11 +1,15 @@
 // Starts the real program the way Main does, in its own program-folder state, and runs a test's steps
 // inside its message loop through the program's own (private) handlers and controls.
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Dbasic;
@@ -19,24 +23,22 @@ namespace ChosaTests
 		private static SkyView.Server skyView;
 
 		/// <summary>The SkyView stand-in on a free loopback port, as the program's proxy.</summary>
-		public static SkyView.Server SkyView
+		public static void UseSkyView()
 		{
-			get
+			if (skyView == null)
 			{
-				if (skyView != null) return skyView;
 				skyView = new SkyView.Server(0, Folder);
 				skyView.Start();
-				WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", skyView.Port);
-				return skyView;
 			}
+			WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", skyView.Port);
 		}
 
-		/// <summary>Runs the program from a clean folder (or with the given chosa.ini lines) and the steps in its loop.</summary>
-		public static void Run(Action<Chosa> steps, string[] ini = null)
+		/// <summary>Runs the program from a clean folder, with the given chosa.ini and lastview.ini lines, and the steps in its loop.</summary>
+		public static void Run(Action<Chosa> steps, string[] ini = null, string[] lastView = null)
 		{
-			foreach (string file in new[] { "chosa.ini", "lastview.ini" }) File.Delete(Path.Combine(Folder, file));
 			if (Directory.Exists(Path.Combine(Folder, "dss"))) Directory.Delete(Path.Combine(Folder, "dss"), true);
-			if (ini != null) File.WriteAllLines(Path.Combine(Folder, "chosa.ini"), ini);
+			WriteOrDelete("chosa.ini", ini);
+			WriteOrDelete("lastview.ini", lastView);
 			Exception failure = null;
 			Chosa chosa = new Chosa();
 			Thread thread = new Thread(() =>
@@ -47,7 +49,6 @@ namespace ChosaTests
 					Application.Idle -= idle;
 					try { steps(chosa); }
 					catch (Exception e) { failure = e; }
-					CloseAll();
 					chosa.Program.CloseProgram();
 				};
 				Application.Idle += idle;
@@ -57,6 +58,12 @@ namespace ChosaTests
 			thread.Start();
 			thread.Join();
 			if (failure != null) throw new Exception(failure.Message, failure);
+		}
+
+		private static void WriteOrDelete(string file, string[] lines)
+		{
+			if (lines == null) File.Delete(Path.Combine(Folder, file));
+			else File.WriteAllLines(Path.Combine(Folder, file), lines);
 		}
 
 		public object Call(string sub, params string[] args)
@@ -79,10 +86,13 @@ namespace ChosaTests
 			typeof(b4p).GetField("var__main_" + name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Program, value);
 		}
 
-		/// <summary>Runs a step that raises modal boxes; each box is answered in turn. Returns what the boxes said.</summary>
-		public static string[] Answer(Action step, params DialogResult[] answers)
+		/// <summary>
+		/// Runs a step that raises modal boxes and answers each in turn: a DialogResult, or a text typed
+		/// into the box, then OK. Returns what the boxes said (an input box: its title).
+		/// </summary>
+		public static string[] Answer(Action step, params object[] answers)
 		{
-			var said = new System.Collections.Generic.List<string>();
+			var said = new List<string>();
 			var timer = new System.Windows.Forms.Timer { Interval = 50 };
 			timer.Tick += delegate
 			{
@@ -90,7 +100,9 @@ namespace ChosaTests
 				if (box == null) return;
 				FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 				said.Add(text != null ? (string)text.GetValue(box) : box.Text);
-				box.DialogResult = said.Count <= answers.Length ? answers[said.Count - 1] : DialogResult.Cancel;
+				object answer = said.Count <= answers.Length ? answers[said.Count - 1] : DialogResult.Cancel;
+				if (answer is string) box.Controls.OfType<TextBox>().First().Text = (string)answer;
+				box.DialogResult = answer is DialogResult ? (DialogResult)answer : DialogResult.OK;
 			};
 			timer.Start();
 			try { step(); }
@@ -98,9 +110,50 @@ namespace ChosaTests
 			return said.ToArray();
 		}
 
-		private static void CloseAll()
+		/// <summary>Enters the position and presses Download; returns what the boxes said.</summary>
+		public string[] Download(string position)
 		{
-			foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) form.DialogResult = DialogResult.Cancel;
+			Get<Control>("txtposition").Text = position;
+			return Answer(() => Call("imgbuttview_click"), DialogResult.OK);
+		}
+
+		/// <summary>A user's click on a button, image or check box.</summary>
+		public static void Click(Control control)
+		{
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
+		public static Color Pixel(Control control, int x, int y)
+		{
+			using (Bitmap shot = new Bitmap(control.Width, control.Height))
+			{
+				control.DrawToBitmap(shot, new Rectangle(Point.Empty, control.Size));
+				return shot.GetPixel(x, y);
+			}
+		}
+
+		/// <summary>A server on a free loopback port that answers every request with this text, as the program's proxy.</summary>
+		public static TcpListener AnswerAllWith(string text)
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			new Thread(() =>
+			{
+				try
+				{
+					while (true)
+						using (TcpClient client = listener.AcceptTcpClient())
+						{
+							StreamReader reader = new StreamReader(client.GetStream());
+							while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+							byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + text.Length + "\r\nConnection: close\r\nProxy-Connection: close\r\n\r\n" + text);
+							client.GetStream().Write(reply, 0, reply.Length);
+						}
+				}
+				catch (SocketException) { }
+			}) { IsBackground = true }.Start();
+			WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+			return listener;
 		}
 	}
 }

@@ -13,6 +13,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Dbasic;
+using Xunit;
 
 namespace ChosaTests
 {
@@ -33,13 +34,17 @@ namespace ChosaTests
 			WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", skyView.Port);
 		}
 
-		/// <summary>Runs the program from a clean folder, with the given chosa.ini and lastview.ini lines, and the steps in its loop.</summary>
+		/// <summary>
+		/// Runs the program from a clean folder, with the given chosa.ini and lastview.ini lines, and the
+		/// steps in its loop. A box that no Answer expects is cancelled and fails the test.
+		/// </summary>
 		public static void Run(Action<Chosa> steps, string[] ini = null, string[] lastView = null)
 		{
 			if (Directory.Exists(Path.Combine(Folder, "dss"))) Directory.Delete(Path.Combine(Folder, "dss"), true);
 			WriteOrDelete("chosa.ini", ini);
 			WriteOrDelete("lastview.ini", lastView);
 			Exception failure = null;
+			List<string> unexpected = new List<string>();
 			Chosa chosa = new Chosa();
 			Thread thread = new Thread(() =>
 			{
@@ -47,9 +52,13 @@ namespace ChosaTests
 				idle = delegate
 				{
 					Application.Idle -= idle;
+					var timer = new System.Windows.Forms.Timer { Interval = 50 };
+					timer.Tick += delegate { AnswerBox(unexpected); };
+					timer.Start();
 					try { steps(chosa); }
 					catch (Exception e) { failure = e; }
 					chosa.Program.CloseProgram();
+					timer.Dispose();
 				};
 				Application.Idle += idle;
 				typeof(b4p).GetConstructor(new[] { typeof(string[]) }).Invoke(chosa.Program, new object[] { new string[0] });
@@ -58,6 +67,7 @@ namespace ChosaTests
 			thread.Start();
 			thread.Join();
 			if (failure != null) throw new Exception(failure.Message, failure);
+			Assert.Empty(unexpected);
 		}
 
 		private static void WriteOrDelete(string file, string[] lines)
@@ -86,28 +96,34 @@ namespace ChosaTests
 			typeof(b4p).GetField("var__main_" + name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Program, value);
 		}
 
+		private static List<string> said;
+		private static Queue<object> answers;
+
 		/// <summary>
 		/// Runs a step that raises modal boxes and answers each in turn: a DialogResult, or a text typed
 		/// into the box, then OK. Returns what the boxes said (an input box: its title).
 		/// </summary>
 		public static string[] Answer(Action step, params object[] answers)
 		{
-			var said = new List<string>();
-			var timer = new System.Windows.Forms.Timer { Interval = 50 };
-			timer.Tick += delegate
+			said = new List<string>();
+			Chosa.answers = new Queue<object>(answers);
+			try
 			{
-				Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-				if (box == null) return;
-				FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-				said.Add(text != null ? (string)text.GetValue(box) : box.Text);
-				object answer = said.Count <= answers.Length ? answers[said.Count - 1] : DialogResult.Cancel;
-				if (answer is string) box.Controls.OfType<TextBox>().First().Text = (string)answer;
-				box.DialogResult = answer is DialogResult ? (DialogResult)answer : DialogResult.OK;
-			};
-			timer.Start();
-			try { step(); }
-			finally { timer.Dispose(); }
-			return said.ToArray();
+				step();
+				return said.ToArray();
+			}
+			finally { said = null; }
+		}
+
+		private static void AnswerBox(List<string> unexpected)
+		{
+			Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+			if (box == null) return;
+			FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+			(said ?? unexpected).Add(text != null ? (string)text.GetValue(box) : box.Text);
+			object answer = said != null && answers.Count > 0 ? answers.Dequeue() : DialogResult.Cancel;
+			if (answer is string) box.Controls.OfType<TextBox>().First().Text = (string)answer;
+			box.DialogResult = answer is DialogResult ? (DialogResult)answer : DialogResult.OK;
 		}
 
 		/// <summary>Enters the position and presses Download; returns what the boxes said.</summary>

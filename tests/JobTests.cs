@@ -324,6 +324,8 @@ namespace ChosaTests
 				Assert.Single(files.Items);
 				Chosa.Answer(() => menu.MenuItems[1].PerformClick());
 				Assert.Equal("M 31 (50%)", c.Get<Control>("imgbutthead").Text);
+				File.Delete(Path.Combine(Dss, "M 31-0.7333-Linear-Grays-0-0.idx"));
+				Assert.Equal("Index file corrupt or not found.", Chosa.Answer(() => menu.MenuItems[2].PerformClick(), DialogResult.OK, DialogResult.OK)[0]);
 			});
 		}
 

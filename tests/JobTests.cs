@@ -238,6 +238,8 @@ namespace ChosaTests
 				Assert.Equal(135, c.Get<Control>("panmag").Top);
 				c.Call("frmimage_mousemove", "200", "200");
 				Assert.Equal(20, c.Get<Control>("panmag").Top);
+				Chosa.Click(c.Get<Control>("imgmag"));
+				Assert.False(c.Get<Control>("panmag").Visible);
 				Chosa.Click(c.Get<Control>("imgbuttfliph"));
 				AssertMapped(before, original.MyBitmap, (x, y) => new Point(479 - x, y));
 				Chosa.Click(c.Get<Control>("imgbuttflipv"));

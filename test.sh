@@ -6,4 +6,4 @@ cd "$(dirname "$0")"
 dotnet build tests/tests.csproj -nologo -v q
 MONO_IOMAP=all xvfb-run -a -s "-screen 0 240x320x24" \
   mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-  tests/bin/Debug/net48/ChosaTests.dll -parallel none -noshadow
+  tests/bin/Debug/net48/ChosaTests.dll -parallel none -noshadow -noappdomain

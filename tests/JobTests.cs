@@ -228,6 +228,9 @@ namespace ChosaTests
 				Assert.NotEqual(Color.FromArgb(0, 0, 64), Chosa.Pixel(form, 5, 60));
 				Chosa.Click(c.Get<Control>("imgbuttzoomup"));
 				Assert.Equal("M 42 (100%)", c.Get<Control>("imgbutthead").Text);
+				Chosa.Click(c.Get<Control>("imgbuttzoomdn"));
+				Assert.Equal("M 42 (50%)", c.Get<Control>("imgbutthead").Text);
+				Chosa.Click(c.Get<Control>("imgbuttzoomup"));
 				Assert.Equal(new[] { "The loupe works with 50% zoom factor only. Reset?" }, Chosa.Answer(() => Chosa.Click(c.Get<Control>("imgbuttlupe")), DialogResult.Yes));
 				Assert.Equal("M 42 (50%)", c.Get<Control>("imgbutthead").Text);
 				Assert.True(c.Get<Control>("panmag").Visible);
@@ -306,11 +309,12 @@ namespace ChosaTests
 				c.Download("M 42");
 				c.Download("M 31");
 				c.Get<CEnhancedForm>("frmimage").close();
-				Chosa.Click(c.Get<Control>("imgbuttoffline"));
+				c.Get<CEnhancedMenu>("mnuoffline").PerformClick();
 				CEnhancedListBox files = c.Get<CEnhancedListBox>("lstfiles");
 				Assert.True(c.Get<CEnhancedForm>("frmoffline").Visible);
 				Assert.Equal(new[] { "M 31-0.7333-Linear-Grays-0-0.jpg", "M 42-0.7333-Linear-Grays-0-0.jpg" }, files.Items.Cast<string>());
 				Assert.Equal(0, files.SelectedIndex);
+				Assert.NotEqual(c.Get<CEnhancedForm>("frmoffline").BackColor.ToArgb(), Chosa.Pixel(c.Get<CEnhancedForm>("frmoffline"), 120, 50).ToArgb());
 				System.Windows.Forms.ContextMenu menu = files.ContextMenu;
 				Assert.Equal(new[] { "&Delete", "&Open", "&Properties" }, menu.MenuItems.Cast<MenuItem>().Select(m => m.Text));
 				string[] said = Chosa.Answer(() => menu.MenuItems[2].PerformClick(), DialogResult.OK);

@@ -64,8 +64,9 @@ namespace ChosaTests
 				typeof(b4p).GetConstructor(new[] { typeof(string[]) }).Invoke(chosa.Program, new object[] { new string[0] });
 			});
 			thread.SetApartmentState(ApartmentState.STA);
+			thread.IsBackground = true;
 			thread.Start();
-			thread.Join();
+			if (!thread.Join(60000)) throw new TimeoutException("The program did not end within a minute.");
 			if (failure != null) throw new Exception(failure.Message, failure);
 			Assert.Empty(unexpected);
 		}

@@ -394,6 +394,8 @@ namespace ChosaTests
 		public void ExitAsksThenKeepsSettingsRecentListAndPath()
 		{
 			string recent = Path.Combine(Chosa.Folder, "lastview.ini");
+			using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\ZalroVia\\Chosa", true))
+				if (key != null) key.DeleteValue("Path", false);
 			Chosa.Run(c =>
 			{
 				Assert.Equal(new[] { "Sure to close Chosa?" }, Chosa.Answer(c.Get<CEnhancedMenu>("mnuexit").PerformClick, DialogResult.No));

@@ -48,20 +48,20 @@ namespace ChosaTests
 			Chosa chosa = new Chosa();
 			Thread thread = new Thread(() =>
 			{
+				var timer = new System.Windows.Forms.Timer { Interval = 50 };
+				timer.Tick += delegate { AnswerBox(unexpected); };
+				timer.Start();
 				EventHandler idle = null;
 				idle = delegate
 				{
 					Application.Idle -= idle;
-					var timer = new System.Windows.Forms.Timer { Interval = 50 };
-					timer.Tick += delegate { AnswerBox(unexpected); };
-					timer.Start();
 					try { steps(chosa); }
 					catch (Exception e) { failure = e; }
 					chosa.Program.CloseProgram();
-					timer.Dispose();
 				};
 				Application.Idle += idle;
 				typeof(b4p).GetConstructor(new[] { typeof(string[]) }).Invoke(chosa.Program, new object[] { new string[0] });
+				timer.Dispose();
 			});
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.IsBackground = true;

@@ -61,6 +61,7 @@ namespace ChosaTests
 				};
 				Application.Idle += idle;
 				typeof(b4p).GetConstructor(new[] { typeof(string[]) }).Invoke(chosa.Program, new object[] { new string[0] });
+				chosa.Program.CloseProgram(); // where the program never reached its loop
 				timer.Dispose();
 			});
 			thread.SetApartmentState(ApartmentState.STA);

@@ -266,6 +266,9 @@ namespace ChosaTests
 				Assert.False(c.Get<Control>("labban").Visible || c.Get<CEnhancedTimer>("timerbanner").Enabled);
 				Chosa.Click(c.Get<Control>("imginfopic"));
 				Assert.Equal("cCenterImage", c.Get<CEnhancedImage>("imginfopic").MyImageMode);
+				c.Get<CEnhancedNumUpDown>("numfov").Value = 45;
+				c.Download("M 42");
+				Assert.NotEqual(Color.FromArgb(0, 0, 64), Chosa.Pixel(form, 5, 60));
 			});
 		}
 

@@ -7,11 +7,9 @@ namespace FormLib
 {
 	public class FormLib
 	{
-		private Form form;
-
+		/// <summary>The menus are put on the controls themselves; the form and program need no keeping.</summary>
 		public FormLib(Form form, Dbasic.b4p program)
 		{
-			this.form = form;
 		}
 
 		public void AddContextMenu(object control, System.Windows.Forms.ContextMenu menu)

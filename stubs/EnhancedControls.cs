@@ -426,10 +426,20 @@ namespace Dbasic.EnhancedControls
 			dataTable.AcceptChanges();
 			DataGridTableStyle style = new DataGridTableStyle { MappingName = dataTable.TableName };
 			foreach (DataColumn column in dataTable.Columns)
-				style.GridColumnStyles.Add(new DataGridTextBoxColumn { MappingName = column.ColumnName, HeaderText = column.ColumnName });
+				style.GridColumnStyles.Add(new TextColumn { MappingName = column.ColumnName, HeaderText = column.ColumnName });
 			TableStyles.Clear();
 			TableStyles.Add(style);
 			DataSource = dataTable;
+		}
+
+		/// <summary>A text column that a width below 0 hides (width 0).</summary>
+		private class TextColumn : DataGridTextBoxColumn
+		{
+			public override int Width
+			{
+				get { return base.Width; }
+				set { base.Width = Math.Max(0, value); }
+			}
 		}
 
 		/// <summary>A CSV line's fields; a field may be quoted, with "" for a quote inside it.</summary>

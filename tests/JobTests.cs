@@ -350,10 +350,11 @@ namespace ChosaTests
 				Assert.True(form.Visible);
 				Assert.Equal(8, groups.Items.Count);
 				groups.SelectedIndex = 2;
+				c.Get<CEnhancedTable>("tblobj").CurrentCell = new DataGridCell(1, 2);
 				Chosa.Click(c.Get<Control>("buttobjinfo"));
 				Assert.True(c.Get<Control>("txtobjinfo").Visible);
-				Assert.Equal("Alpha Cen\r\nAlpha Centauri AB\r\nRA [2000]: 14h39m36.49s\r\nDec [2000]: -60°50'02.4\"\r\nMagnitude: -0.27mv\r\nDistance: 4.37 ly\r\n"
-					+ "Spectral class: G2V+K1V\r\nPeriod: 79.91 yrs\r\nPosition angle: 245°\r\nAngular distance: 6.7\"\r\nHIP 71683\r\nSAO 252838\r\n", c.Get<Control>("txtobjinfo").Text);
+				Assert.Equal("Sirius AB\r\nSirius A and the white dwarf Sirius B\r\nRA [2000]: 06h45m08.92s\r\nDec [2000]: -16°42'58.0\"\r\nMagnitude: -1.46mv\r\nDistance: 8.6 ly\r\n"
+					+ "Spectral class: A1V+DA2\r\nPeriod: 50.09 yrs\r\nPosition angle: 68°\r\nAngular distance: 10.3\"\r\nHIP 32349\r\nSAO 151881\r\n", c.Get<Control>("txtobjinfo").Text);
 				form.close();
 				Assert.False(c.Get<Control>("txtobjinfo").Visible);
 				Assert.True(form.Visible);

@@ -10,22 +10,24 @@ namespace dzImage
 {
 	public class ImageClass
 	{
+		/// <summary>Mirrored about the horizontal axis: top becomes bottom.</summary>
 		public Bitmap FlipHorizontal(Image image)
-		{
-			return Change(new Bitmap(image), (pixels, width) =>
-			{
-				for (int row = 0; row < pixels.Length; row += width)
-					Array.Reverse(pixels, row, width);
-			});
-		}
-
-		public Bitmap FlipVertical(Image image)
 		{
 			return Change(new Bitmap(image), (pixels, width) =>
 			{
 				int[] rows = (int[])pixels.Clone();
 				for (int row = 0; row < pixels.Length; row += width)
 					Array.Copy(rows, pixels.Length - width - row, pixels, row, width);
+			});
+		}
+
+		/// <summary>Mirrored about the vertical axis: left becomes right (the program reverses its horizontal palette strips with it).</summary>
+		public Bitmap FlipVertical(Image image)
+		{
+			return Change(new Bitmap(image), (pixels, width) =>
+			{
+				for (int row = 0; row < pixels.Length; row += width)
+					Array.Reverse(pixels, row, width);
 			});
 		}
 

@@ -150,10 +150,10 @@ namespace ChosaTests
 		{
 			string steps = Path.Combine(Chosa.Folder, "pal", "Steps.gif");
 			byte[] placeholder = File.ReadAllBytes(steps);
-			using (Bitmap twoTone = new Bitmap(4, 2))
+			using (Bitmap strip = new Bitmap(4, 1))
 			{
-				twoTone.SetPixel(0, 0, Color.White);
-				twoTone.Save(steps, System.Drawing.Imaging.ImageFormat.Gif);
+				strip.SetPixel(0, 0, Color.White);
+				strip.Save(steps, System.Drawing.Imaging.ImageFormat.Gif);
 			}
 			try
 			{
@@ -161,10 +161,10 @@ namespace ChosaTests
 				{
 					c.Get<CEnhancedCombo>("cmblut").SelectedIndex = 19;
 					Bitmap strip = c.Get<CEnhancedImage>("imgcol").MyBitmap;
-					Assert.True(strip.GetPixel(0, 0).GetBrightness() > 0.9 && strip.GetPixel(0, 1).GetBrightness() < 0.1);
+					Assert.True(strip.GetPixel(0, 0).GetBrightness() > 0.9 && strip.GetPixel(3, 0).GetBrightness() < 0.1);
 					Chosa.Click(c.Get<Control>("chkinvert"));
 					strip = c.Get<CEnhancedImage>("imgcol").MyBitmap;
-					Assert.True(strip.GetPixel(0, 0).GetBrightness() < 0.1 && strip.GetPixel(0, 1).GetBrightness() > 0.9);
+					Assert.True(strip.GetPixel(0, 0).GetBrightness() < 0.1 && strip.GetPixel(3, 0).GetBrightness() > 0.9);
 				});
 			}
 			finally { File.WriteAllBytes(steps, placeholder); }
@@ -244,7 +244,7 @@ namespace ChosaTests
 				Chosa.Click(c.Get<Control>("imgmag"));
 				Assert.False(c.Get<Control>("panmag").Visible);
 				Chosa.Click(c.Get<Control>("imgbuttfliph"));
-				AssertMapped(before, original.MyBitmap, (x, y) => new Point(479 - x, y));
+				AssertMapped(before, original.MyBitmap, (x, y) => new Point(x, 479 - y));
 				Chosa.Click(c.Get<Control>("imgbuttflipv"));
 				AssertMapped(before, original.MyBitmap, (x, y) => new Point(479 - x, 479 - y));
 				Chosa.Click(c.Get<Control>("imgbuttrot"));

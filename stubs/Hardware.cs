@@ -1,15 +1,13 @@
 // Stand-in for the handheld's Hardware library that src/ calls (System.Hardware). GCCollect and
 // NetVersion are real; the backlight, the input panel (SIP) and the Today screen belong to the device,
-// which is not rebuilt here: this stand-in keeps the state it is given and minimises the program's
-// forms for the Today screen.
+// which is not rebuilt here: this stand-in keeps the SIP state it is given, leaves the backlight alone
+// and minimises the program's forms for the Today screen.
 using System.Windows.Forms;
 
 namespace System
 {
 	public class Hardware
 	{
-		private bool backLightOn;
-
 		public void GCCollect()
 		{
 			GC.Collect();
@@ -25,12 +23,10 @@ namespace System
 
 		public void BackLightOn()
 		{
-			backLightOn = true;
 		}
 
 		public void BackLightNormal()
 		{
-			backLightOn = false;
 		}
 
 		public void ShowTodayScreen()

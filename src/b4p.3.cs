@@ -568,7 +568,7 @@ namespace Dbasic {
                 // The cache file name encodes every query parameter, so a repeat of the same query
                 // finds the image already stored.
                 var__main_dssfile = string.Concat(new string[10] {b4pdir,"\\dss\\",__main_txtposition.Text,"-" , var__main_size,"-",var__main_scaling,"-",((Object)__main_cmblut.Items[(int)((double)(__main_cmblut.SelectedIndex))]).ToString(),
-                "-" + var__main_rot + "-" + var__main_inv + ".jpg"});
+                "-" + var__main_rot + "-" + var__main_inv + (value__main_ck == "" ? "" : "-grid") + ".jpg"});
                 var__main_dssurl = string.Concat(new string[7] {"http://skyview.gsfc.nasa.gov/cgi-bin/runquery.pl?survey=DSS2IR&coordinates=J2000.0&Resolver=SIMBAD-NED&projection=Tan&Scaling=",var__main_scaling,"&sampler=NN&lut=",var__main_lut,"&size=",var__main_size,
                 "," + var__main_size + "&pixels=480&Rotation=" + var__main_rot + "&position=" + var__main_position + value__main_ck + var__main_invert});
                 retval__main_buildurl = "";

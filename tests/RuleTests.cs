@@ -62,7 +62,7 @@ namespace ChosaTests
 				c.Get<CEnhancedCheckBox>("chkgrid").Checked = true;
 				c.Call("buildurl");
 				Assert.EndsWith("Scaling=HistEq&sampler=NN&lut=colortables/prism.bin&size=0.0083,0.0083&pixels=480&Rotation=90&position=M 42&Grid=&Gridlabels=1&Invert=1", c.Var("dssurl"));
-				Assert.EndsWith("\\dss\\M 42-0.0083-HistEq-Prism-90-1.jpg", c.Var("dssfile"));
+				Assert.EndsWith("\\dss\\M 42-0.0083-HistEq-Prism-90-1-grid.jpg", c.Var("dssfile"));
 				c.Get<CEnhancedRadioBtn>("raddeg").Checked = true;
 				c.Get<CEnhancedNumUpDown>("numfov").Value = 2;
 				c.Get<CEnhancedCombo>("cmblut").SelectedIndex = 9;

@@ -443,7 +443,7 @@ namespace Dbasic
           var__main_d = (double.Parse(var__main_rb, cul) * double.Parse(var__main_rad, cul) / 15.0).ToString(cul);
           // This is the same conversion with the sign reversed: gl = 0.2618 gives b = -1 h.
           var__main_b = (-double.Parse(var__main_gl, cul) * double.Parse(var__main_rad, cul) / 15.0).ToString(cul);
-          var__main_ha = (-Math.Tan(double.Parse(var__main_gb, cul)) * Math.Tan(double.Parse(var__main_de, cul)) - Math.Sin(double.Parse(var__main_a, cul)) / Math.Cos(double.Parse(var__main_de, cul)) * Math.Cos(double.Parse(var__main_gb, cul))).ToString(cul);
+          var__main_ha = (-Math.Tan(double.Parse(var__main_gb, cul)) * Math.Tan(double.Parse(var__main_de, cul)) - Math.Sin(double.Parse(var__main_a, cul)) / Math.Cos(double.Parse(var__main_de, cul)) / Math.Cos(double.Parse(var__main_gb, cul))).ToString(cul);
           // Math.Acos returns NaN instead of throwing when ha falls outside [-1, 1], so such a
           // case never reaches the catch.
           var__main_ha = (Math.Acos(double.Parse(var__main_ha, cul)) * double.Parse(var__main_rad, cul) / 15.0).ToString(cul);

@@ -157,7 +157,9 @@ namespace ChosaTests
 				c.Call("juliandate", Text(new DateTime(2000, 1, 1).Ticks));
 				c.Call("riseset", "0", "0", "0", "0");
 				Assert.Equal(17.288, Number(c.Var("ltt")), 1);
-				Assert.InRange(Number(c.Var("lst")) - Number(c.Var("lrt")), 11.9, 12.2);
+				// Rise to set: twice the hour angle, acos(-sin 0.5856° / cos 51.4769°) = 6.063 h, in solar
+				// hours, plus the 0.066 h by which the sidereal day that the rise is computed on falls short of 24 h: 12.158 h.
+				Assert.Equal(12.158, Number(c.Var("lst")) - Number(c.Var("lrt")), 2);
 				c.Call("riseset", "0", Text(89 / Rad), "0", "0");
 				Assert.Equal(new[] { "0", "0", "0" }, new[] { "lrt", "lst", "ltt" }.Select(c.Var));
 			});

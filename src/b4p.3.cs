@@ -25,10 +25,9 @@ namespace Dbasic {
                 // The query position is "RA,Dec" in decimal degrees, so the comma must separate
                 // the two parts before the declination is appended.
                 value__main_d = value__main_d + ',';
-                // Only a strictly positive degree value takes the additive branch, so 0° goes to
-                // the subtracting branch and a declination such as 0° 30' becomes -0.5 rather than
-                // +0.5.
-                if ((double)(double)(__main_numdecdeg.Value) > 0d) {
+                // A degree value of 0 or more takes the additive branch, so 0° 30' becomes +0.5;
+                // at 0° the sign of a value such as -0.5 sits in the minutes and seconds.
+                if ((double)(double)(__main_numdecdeg.Value) >= 0d) {
                     value__main_dc = ("N6").ToLower(cul);
                     value__main_th = value__main_dc;
                     value__main_d = value__main_d + (value__main_dc[0] != 'd' ? ((double)(double)(__main_numdecdeg.Value) + (double)(double)(__main_numdecmin.Value) / 60d + (double)(double)(__main_numdecsec.Value) / 3600d).ToString(

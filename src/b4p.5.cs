@@ -183,15 +183,21 @@ namespace Dbasic
       {
         // The split into degrees, minutes and seconds works on the absolute value, and only the
         // degrees take the sign. -12.5083 gives 12, 30.498 and 29.88, shown as -12, 30, 29.
+        // At 0 degrees the minutes and seconds take it: -0.5083 is shown as 0, -30, -29.
         var__main_y = (Math.Floor(Math.Abs(double.Parse(var__main_x, cul)))).ToString(cul);
         var__main_m = ((Math.Abs(double.Parse(var__main_x, cul)) - double.Parse(var__main_y, cul)) * 60.0).ToString(cul);
         var__main_z = ((double.Parse(var__main_m, cul) - Math.Floor(double.Parse(var__main_m, cul))) * 60.0).ToString(cul);
         if(double.Parse(var__main_x, cul) < 0.0)
         {
           var__main_y = (-double.Parse(var__main_y, cul)).ToString(cul);
+          if(double.Parse(var__main_y, cul) == 0.0)
+          {
+            var__main_m = (-Math.Floor(double.Parse(var__main_m, cul))).ToString(cul);
+            var__main_z = (-Math.Floor(double.Parse(var__main_z, cul))).ToString(cul);
+          }
         }
         // A Value outside the control's Minimum or Maximum throws and ends in the catch. app_start
-        // lowers numdecdeg.Minimum to -89.
+        // lowers numdecdeg.Minimum to -89 and those of the minutes and seconds to -59.
         __main_numdecdeg.Value = (int)Math.Floor(double.Parse(var__main_y, cul));
         __main_numdecmin.Value = (int)Math.Floor(double.Parse(var__main_m, cul));
         __main_numdecsec.Value = (int)Math.Floor(double.Parse(var__main_z, cul));
@@ -385,10 +391,12 @@ namespace Dbasic
         __main_fillobjgroupcombo();
         __main_cmbobjgroup.SelectedIndex = 0;
         __main_cmblast.Height = 23;
-        // NumericUpDown defaults to a Minimum of 0, so negative rotation and declination degrees
+        // NumericUpDown defaults to a Minimum of 0, so negative rotation and declination values
         // need these limits set at start.
         __main_numrotation.Minimum = -359;
         __main_numdecdeg.Minimum = -89;
+        __main_numdecmin.Minimum = -59;
+        __main_numdecsec.Minimum = -59;
         __main_numfov.Minimum = 1;
         __main_setloupe("2");
         __main_labfov.Text = __main_labfov.Text + " [" + ('\u00b0').ToString(cul) + "]";

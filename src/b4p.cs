@@ -612,8 +612,8 @@ namespace Dbasic
 				// The position is added only when absent, so the recent list holds no duplicates.
 				// Right ascension is then converted from hours, minutes and seconds to degrees at
 				// 15 per hour: 5h 35m 17.3s is 5.5881 h, or 83.822 degrees. For declination the
-				// sign sits only in the degree field, so minutes and seconds are added for a
-				// positive value and subtracted otherwise: -5° 23' 28" gives -5.3911. buildurl
+				// sign sits in the degree field (at 0° in the minutes and seconds), so minutes and
+				// seconds are added for 0 or more and subtracted otherwise: -5° 23' 28" gives -5.3911. buildurl
 				// needs both values, so it must run after them.
 				if (__tempVar__1_.ToLower(cul) == "true")
 					__main_cmblast.Items.Add(__main_txtposition.Text);
@@ -622,7 +622,7 @@ namespace Dbasic
 				//if Answer = "true" then cmblast(this).VarLastcmb.Items.Add(txtposition)  //cmblast  Add txtposition
 				var__main_num_ra = (((((double)__main_numradeg.Value) + (((double)__main_numramin.Value)/60D)) + (((double)__main_numrasec.Value)/3600D)) * 15D).ToString(cul);
 				//num_ra  (numradeg + (numramin / 60) + (numrasec / 3600)) * 15
-				if (((double)__main_numdecdeg.Value) > 0)
+				if (((double)__main_numdecdeg.Value) >= 0)
 					var__main_num_de = (((((double)__main_numdecdeg.Value) + (((double)__main_numdecmin.Value)/60D)) + (((double)__main_numdecsec.Value)/3600D))).ToString(cul);
 				else
 				var__main_num_de = (((((double)__main_numdecdeg.Value) - (((double)__main_numdecmin.Value)/60D)) - (((double)__main_numdecsec.Value)/3600D))).ToString(cul);

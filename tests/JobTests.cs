@@ -192,7 +192,9 @@ namespace ChosaTests
 				closed.Start();
 				closed.Stop();
 				WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)closed.LocalEndpoint).Port);
+				SetRaDec(c, 0, 0, 0, 0, 30, 0);
 				Assert.Equal(new[] { "Connection error or device is offline. No image downloaded." }, c.Download("M 13"));
+				Assert.Equal("0.5", c.Var("num_de"));
 				TcpListener text = Chosa.AnswerAllWith("x['_crval1']='1';x['_crval2']='2';x['_output_ql']='../x.jpg';");
 				Assert.Equal(new[] { "No image available. Please confirm object name or coordinates." }, c.Download("M 57"));
 				text.Stop();

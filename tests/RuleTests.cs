@@ -39,6 +39,10 @@ namespace ChosaTests
 				Assert.Equal("83.820833,12.500000", c.Get<Control>("txtposition").Text);
 				JobTests.SetRaDec(c, 0, 0, 0, 0, 30, 0);
 				c.Call("imgbuttrdok_click");
+				Assert.Equal("0.000000,0.500000", c.Get<Control>("txtposition").Text);
+				c.Call("decde2numval", "-0.5");
+				Assert.Equal(new[] { 0m, -30m, 0m }, new[] { "numdecdeg", "numdecmin", "numdecsec" }.Select(n => c.Get<CEnhancedNumUpDown>(n).Value));
+				c.Call("imgbuttrdok_click");
 				Assert.Equal("0.000000,-0.500000", c.Get<Control>("txtposition").Text);
 			});
 		}

@@ -160,7 +160,7 @@ public partial class b4p
 				}
 				// The whole download is copied in 4096-byte chunks through this stream before it
 				// is closed and the index is written.
-				htStreams.Add("_main_c1", new CStreamRandom(Path.Combine(b4pdir, (String)var__main_localfile), FileMode.OpenOrCreate, FileAccess.ReadWrite));
+				htStreams.Add("_main_c1", new CStreamRandom(Path.Combine(b4pdir, (String)var__main_localfile), FileMode.Create, FileAccess.ReadWrite));
 				htControls.Remove("__main_writer");
 				htControls.Add("__main_writer", __main_writer = new BinaryFile.BinaryFile((Stream)htStreams["_main_c1"], Boolean.Parse(("false").ToLower(cul))));
 				if (!(CEnhancedObject.htShemotAzamim.Contains(__main_writer)))
@@ -225,6 +225,11 @@ public partial class b4p
 			{
 				lastError = _ex;
 				err__main_downloadfile = _trystack;
+				if (htStreams.Contains("_main_c1"))
+				{
+					((IStream)htStreams["_main_c1"]).Close();
+					htStreams.Remove("_main_c1");
+				}
 				// Saved in the order cor, mc, tmp; the re-entry at the top reads them back by
 				// these same indexes.
 				localVars = new string[]{cor,mc,tmp};

@@ -177,8 +177,9 @@ namespace ChosaTests
 			Chosa.Run(c =>
 			{
 				Assert.Equal(new[] { "No object specified." }, c.Download(""));
-				Assert.Empty(c.Download("M 42"));
 				string image = Path.Combine(Dss, "M 42-0.7333-Linear-Grays-0-0.jpg");
+				File.WriteAllBytes(image, new byte[1 << 20]);
+				Assert.Empty(c.Download("M 42"));
 				Assert.Equal(new WebClient().DownloadData(c.Var("dss_img")), File.ReadAllBytes(image));
 				string[] index = File.ReadAllLines(Path.ChangeExtension(image, ".idx"))[0].Split(',');
 				Assert.Equal(new[] { "M 42", "0.7333", "Linear", "Grays", "0", "false" }, new[] { 1, 4, 5, 6, 7, 8 }.Select(i => index[i]));

@@ -218,6 +218,8 @@ namespace Dbasic
 				return "";
 			}
 			catch (Exception ex) {
+				if (htStreams.Contains("_main_c1")) { ((Dbasic.IStream)htStreams["_main_c1"]).Close();
+				htStreams.Remove("_main_c1"); }
 				ShowError(ex, "__main_loadini");
 				return "";
 			}

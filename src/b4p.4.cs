@@ -512,8 +512,8 @@ try{
 
            // Unlike the other reads, this parse has no empty-string guard. An empty result from
            // __main_pai raises FormatException, and g_lon and g_lat keep their old values. h3 is
-           // added after __main_pai, so the sum is not passed through it again.
-           var__main_g_lon = ((double.Parse(__main_pai(__main_atnq(var__main_f3, var__main_a2)), cul)) + (var__main_h3 == "" ? 0 : double.Parse(var__main_h3, cul))).ToString(cul);
+           // added after __main_pai, so the sum is passed through it again.
+           var__main_g_lon = __main_pai(((double.Parse(__main_pai(__main_atnq(var__main_f3, var__main_a2)), cul)) + (var__main_h3 == "" ? 0 : double.Parse(var__main_h3, cul))).ToString(cul));
 
            // Same construction as the ecliptic latitude: the result stays within ±1.5708.
            var__main_g_lat = Math.Atan((var__main_d2 == "" ? 0 : double.Parse(var__main_d2, cul)) / Math.Sqrt((var__main_a2 == "" ? 0 : double.Parse(var__main_a2, cul)) * (var__main_a2 == "" ? 0 : double.Parse(var__main_a2, cul)) + (var__main_f3 == "" ? 0 : double.Parse(var__main_f3, cul)) * (var__main_f3 == "" ? 0 : double.Parse(var__main_f3, cul)))).ToString(cul);

@@ -85,12 +85,12 @@ namespace Dbasic
 		{
 			try {
 				if (RCompareEqual(Other.GetStringFromObject(__main_reg.GetValue(var__main_regkey, "Owner")), var__main_honyaku)) {
-					__main_mnuregister.Enabled = Boolean.Parse("false".ToLower(cul));
+					__main_mnuregister.Enabled = false;
 					return "";
 				}
 				// The reminder timer runs only when the stored Owner value does not match honyaku.
 				// A match disables the register menu instead.
-				__main_timerreg.Enabled = Boolean.Parse("true".ToLower(cul));
+				__main_timerreg.Enabled = true;
 				return "";
 			}
 			catch(Exception ex) {
@@ -126,7 +126,7 @@ namespace Dbasic
 			try {
 				string a = "";
 				string b = "";
-				((Control) __main_panmag).Visible = Boolean.Parse("false".ToLower(cul));
+				((Control) __main_panmag).Visible = false;
 				var__main_zoom = ((var__main_zoom == "" ? 0 : Double.Parse(var__main_zoom, cul)) + (var__main_z == "" ? 0 : Double.Parse(var__main_z, cul))).ToString(cul);
 				// The minimum is checked before the maximum, so if minzoom were above 500, 500
 				// would win.
@@ -255,9 +255,9 @@ namespace Dbasic
 			try {
 				// The timer is stopped while the modal box is up so that ticks cannot stack more
 				// boxes. It restarts after OK, so the reminder repeats.
-				__main_timerreg.Enabled = Boolean.Parse("false".ToLower(cul));
+				__main_timerreg.Enabled = false;
 				((int) System.Windows.Forms.MessageBox.Show("Please register Chosa.\r\nhttp://www.astro-pocket.example/pocket/chosa.html", " Unregistered Software", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
-				__main_timerreg.Enabled = Boolean.Parse("true".ToLower(cul));
+				__main_timerreg.Enabled = true;
 				return "";
 			}
 			catch(Exception ex) {
@@ -338,8 +338,8 @@ namespace Dbasic
 		string __main_frmimage_close()
 		{
 			try {
-				if ((((Control) __main_paninfo).Visible.ToString(cul)).ToLower(cul) == "true") {
-					((Control) __main_paninfo).Visible = Boolean.Parse("false".ToLower(cul));
+				if (__main_paninfo.Visible) {
+					((Control) __main_paninfo).Visible = false;
 					// While the info panel is open, the first close only hides the panel. A second
 					// close closes the form.
 					__main_frmimage.cancelClose = true;

@@ -79,7 +79,7 @@ public partial class b4p
 			res += "  Lat: " + (Math.Round(( var__main_g_lat=="" ? 0 : Double.Parse(var__main_g_lat, cul)) * ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul)), 2)).ToString(cul) + ("°") + ("\r\n");
 			// labinfo was set to the image data above, so the coordinates are appended after it.
 			__main_labinfo.Text = ((String)(((String)__main_labinfo.Text) + res));
-			__main_paninfo.Visible = Boolean.Parse(("true").ToLower(cul));
+			__main_paninfo.Visible = true;
 			_ret = ("");
 		}
 		catch (Exception __ex)
@@ -113,7 +113,7 @@ public partial class b4p
 			}
 			if (!onError)
 			{
-				Cursor.Current = Boolean.Parse(("true").ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+				Cursor.Current = Cursors.WaitCursor;
 				_trystack = 1;
 				htControls.Remove("__main_response");
 				htControls.Add("__main_response", __main_response = new HTTP.WebResponse());
@@ -153,7 +153,7 @@ public partial class b4p
 				__main_request.TimeOut = (int)(240000);
 				__main_response.Value = __main_request.GetResponse();
 				htControls.Remove("__main_reader");
-				htControls.Add("__main_reader", __main_reader = new BinaryFile.BinaryFile(__main_response.GetStream(), Boolean.Parse(("true").ToLower(cul))));
+				htControls.Add("__main_reader", __main_reader = new BinaryFile.BinaryFile(__main_response.GetStream(), true));
 				if (!(CEnhancedObject.htShemotAzamim.Contains(__main_reader)))
 				{
 					CEnhancedObject.htShemotAzamim.Add(__main_reader, "__main_reader");
@@ -162,7 +162,7 @@ public partial class b4p
 				// is closed and the index is written.
 				htStreams.Add("_main_c1", new CStreamRandom(Path.Combine(b4pdir, (String)var__main_localfile), FileMode.Create, FileAccess.ReadWrite));
 				htControls.Remove("__main_writer");
-				htControls.Add("__main_writer", __main_writer = new BinaryFile.BinaryFile((Stream)htStreams["_main_c1"], Boolean.Parse(("false").ToLower(cul))));
+				htControls.Add("__main_writer", __main_writer = new BinaryFile.BinaryFile((Stream)htStreams["_main_c1"], false));
 				if (!(CEnhancedObject.htShemotAzamim.Contains(__main_writer)))
 				{
 					CEnhancedObject.htShemotAzamim.Add(__main_writer, "__main_writer");
@@ -208,12 +208,12 @@ public partial class b4p
 					htStreams.Remove("_main_c1");
 					GC.Collect();
 				}
-				Cursor.Current = Boolean.Parse(("false").ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+				Cursor.Current = Cursors.Default;
 				var__main_geterr = ("false");
 			}
 			else
 			{
-				Cursor.Current = Boolean.Parse(("false").ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+				Cursor.Current = Cursors.Default;
 				var__main_geterr = ("true");
 				MessageBox.Show(((String)"Connection error or device is offline. No image downloaded."), (" Chosa DSS Access"), (MessageBoxButtons.OK), (MessageBoxIcon.Hand), (MessageBoxDefaultButton.Button1));
 			}
@@ -386,7 +386,7 @@ public partial class b4p
 		{
 			// The reminder timer is paused while the key dialog is open. It restarts unless
 			// registration succeeds.
-			__main_timerreg.Enabled = Boolean.Parse(("false").ToLower(cul));
+			__main_timerreg.Enabled = false;
 			receivedKey = ((String)__main_input.Show(((String)"Please enter your registration key"+("\r\n")+"and press the [OK] button."), ("Registration"), (""), (-1), (-1)));
 			// The key must match exactly, case included; a match stores it as Owner and disables
 			// the menu.
@@ -395,7 +395,7 @@ public partial class b4p
 				__main_reg.RootKey((uint)Convert.ToUInt32("0x80000001", 16));
 				__main_reg.SetStringValue(((String)var__main_regkey),("Owner"), ((String)var__main_honyaku));
 				MessageBox.Show(((String)"The software is now registered. Thank you!"), (" Confirmation"), (MessageBoxButtons.OK), (MessageBoxIcon.Asterisk), (MessageBoxDefaultButton.Button1));
-				__main_mnuregister.Enabled = Boolean.Parse(("false").ToLower(cul));
+				__main_mnuregister.Enabled = false;
 				return "";
 			}
 			// Empty input, as from cancelling, shows no error.
@@ -403,7 +403,7 @@ public partial class b4p
 			{
 				MessageBox.Show(((String)"Wrong registration key!"), (" Error"), (MessageBoxButtons.OK), (MessageBoxIcon.Hand), (MessageBoxDefaultButton.Button1));
 			}
-			__main_timerreg.Enabled = Boolean.Parse(("true").ToLower(cul));
+			__main_timerreg.Enabled = true;
 			_ret = ("");
 		}
 		catch (Exception __ex)
@@ -482,7 +482,7 @@ public partial class b4p
 	{
 		try
 		{
-			__main_hard.SIPEnabled = Boolean.Parse(("true").ToLower(cul));
+			__main_hard.SIPEnabled = true;
 			return "";
 		}
 		catch (Exception __ex)

@@ -44,7 +44,7 @@ namespace Dbasic {
                 }
                 __main_txtposition.Text = value__main_d;
                 // The entry panel is hidden once the position text holds the converted value.
-                __main_panradec.Visible = bool.Parse(("false").ToLower(cul));
+                __main_panradec.Visible = false;
                 retval__main_imgbuttrdok_click = "";
             }
             catch(Exception ex){
@@ -59,8 +59,8 @@ namespace Dbasic {
                 // The first close request while the info text is showing only hides that text and
                 // cancels the close, so a second close is needed to actually dismiss the objects
                 // form.
-                if((__main_txtobjinfo.Visible.ToString(cul)).ToLower(cul) == ("true").ToLower(cul)){
-                    __main_txtobjinfo.Visible = bool.Parse(("false").ToLower(cul));
+                if(__main_txtobjinfo.Visible){
+                    __main_txtobjinfo.Visible = false;
                     __main_frmobjects.cancelClose = true;
                 }
                 retval__main_frmobjects_close = "";
@@ -115,7 +115,7 @@ namespace Dbasic {
                     // Marks that the normal drawing path has started, so an exception from here on
                     // triggers the "no image" handling instead of a plain error report.
                     default__main_drawdssimage = 1;
-                    __main_panmag.Visible = bool.Parse(("false").ToLower(cul));
+                    __main_panmag.Visible = false;
                     // Bitmaps are large on a handheld, so memory is reclaimed before another full
                     // image is loaded.
                     __main_hard.GCCollect();
@@ -135,7 +135,7 @@ namespace Dbasic {
                     retval__main_drawdssimage = "true";
                     return retval__main_drawdssimage;
                 }
-                __main_timerbanner.Enabled = bool.Parse(("false").ToLower(cul));
+                __main_timerbanner.Enabled = false;
                 var__main_banner = "";
                 ((int)MessageBox.Show("No image available. Please confirm object name or coordinates.",
                 " Chosa Image", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1)).ToString(cul);
@@ -161,9 +161,9 @@ namespace Dbasic {
         }
         private string __main_mnulupe8_click(){
             try{
-                __main_mnulupe8.Checked = bool.Parse(("true").ToLower(cul));
-                __main_mnulupe4.Checked = bool.Parse(("false").ToLower(cul));
-                __main_mnulupe2.Checked = bool.Parse(("false").ToLower(cul));
+                __main_mnulupe8.Checked = true;
+                __main_mnulupe4.Checked = false;
+                __main_mnulupe2.Checked = false;
                 __main_setloupe("8");
                 return "";
             }
@@ -211,7 +211,7 @@ namespace Dbasic {
             try{
                 var__main_zoom = var__main_minzoom;
                 var__main_rotdeg = "0";
-                __main_panmag.Visible = bool.Parse(("false").ToLower(cul));
+                __main_panmag.Visible = false;
                 __main_imgbuttrot.Text = var__main_rotdeg + '°';
                 // On the handheld the palette is reloaded from its file. On the desktop a copy of
                 // the kept original is used, so later flips never change the original bitmap.
@@ -246,7 +246,7 @@ namespace Dbasic {
         }
         private string __main_imgmag_click(){
             try{
-                __main_panmag.Visible = bool.Parse(("false").ToLower(cul));
+                __main_panmag.Visible = false;
                 return "";
             }
             catch(Exception ex){
@@ -330,7 +330,7 @@ namespace Dbasic {
                 // kept with zero width, so only the first two are shown, each about half the grid
                 // wide.
                 if (__main_tblcity.dataTable.DefaultView.Count < 1d){
-                    __main_tblcity.LoadCSV("citylist.csv",',',bool.Parse(("true").ToLower(cul)),bool.Parse(("true").ToLower(cul)));
+                    __main_tblcity.LoadCSV("citylist.csv",',',true,true);
                     __main_tblcity.TableStyles[0].GridColumnStyles[__main_tblcity.TableStyles[0].GridColumnStyles[0].MappingName].Width = (int)
                     (((double)(__main_tblcity.Width) / 2d) - 20d);
                     __main_tblcity.TableStyles[0].GridColumnStyles[__main_tblcity.TableStyles[0].GridColumnStyles[1].MappingName].Width = (int)
@@ -351,7 +351,7 @@ namespace Dbasic {
         }
         private string __main_imgbuttscopecancel_click(){
             try{
-                __main_panscope.Visible = bool.Parse(("false").ToLower(cul));
+                __main_panscope.Visible = false;
                 // The flag is set to "true" so the next field-of-view toggle, which inverts it,
                 // turns the overlay on.
                 var__main_scope = "true";
@@ -398,7 +398,7 @@ namespace Dbasic {
         }
         private string __main_imgbuttobject_click(){
             try{
-                __main_tblobj.ColumnHeadersVisible = bool.Parse(("false").ToLower(cul));
+                __main_tblobj.ColumnHeadersVisible = false;
                 __main_frmobjects.show();
                 return "";
             }
@@ -469,8 +469,7 @@ namespace Dbasic {
                 __main_drawdssimage();
                 __main_frmimage.show();
                 // The banner timer resumes only if the banner label is visible.
-                __main_timerbanner.Enabled = bool.Parse((__main_labban.Visible.ToString(cul)).ToLower(cul) == ("true").ToLower(cul) ?
-                "true" : "false");
+                __main_timerbanner.Enabled = __main_labban.Visible;
                 retval__main_imgbuttofflineview_click = "";
             }
             catch(Exception ex){
@@ -496,9 +495,9 @@ namespace Dbasic {
         }
         private string __main_mnulupe2_click(){
             try{
-                __main_mnulupe2.Checked = bool.Parse(("true").ToLower(cul));
-                __main_mnulupe4.Checked = bool.Parse(("false").ToLower(cul));
-                __main_mnulupe8.Checked = bool.Parse(("false").ToLower(cul));
+                __main_mnulupe2.Checked = true;
+                __main_mnulupe4.Checked = false;
+                __main_mnulupe8.Checked = false;
                 __main_setloupe("2");
                 return "";
             }
@@ -510,10 +509,10 @@ namespace Dbasic {
         private string __main_imgbuttinfo_click(){
             string retval__main_imgbuttinfo_click;
             try{
-                __main_timerbanner.Enabled = bool.Parse((!((__main_timerbanner.Enabled.ToString(cul)).ToLower(cul) == ("true").ToLower(cul))).ToString(cul));
-                __main_labban.Visible = bool.Parse((!((__main_labban.Visible.ToString(cul)).ToLower(cul) == ("true").ToLower(cul))).ToString(cul));
-                if ((__main_imgpal.Visible.ToString(cul)).ToLower(cul) == ("true").ToLower(cul)){
-                    __main_imgpal.Visible = bool.Parse(("false").ToLower(cul));
+                __main_timerbanner.Enabled = !__main_timerbanner.Enabled;
+                __main_labban.Visible = !__main_labban.Visible;
+                if (__main_imgpal.Visible){
+                    __main_imgpal.Visible = false;
                 }
                 retval__main_imgbuttinfo_click = "";
             }
@@ -531,19 +530,19 @@ namespace Dbasic {
             try{
                 var__main_position = __main_txtposition.Text;
                 var__main_size = __main_numfov.Value.ToString(cul);
-                if ((__main_radmin.Checked.ToString(cul)).ToLower(cul) == ("true").ToLower(cul)){
+                if (__main_radmin.Checked){
                     // The field size is always sent in degrees: arcminutes are divided by 60 and
                     // arcseconds by 3600, and both are kept to 4 decimals. For example, 30'
                     // becomes 0.5000.
                     var__main_size = ((var__main_size==""?0d:double.Parse(var__main_size, cul)) / 60d).ToString((value__main_s = ("N4").ToLower(cul)),
                     cul);
                 }
-                if ((__main_radsec.Checked.ToString(cul)).ToLower(cul) == ("true").ToLower(cul)){
+                if (__main_radsec.Checked){
                     var__main_size = ((var__main_size==""?0d:double.Parse(var__main_size, cul)) / 3600d).ToString((value__main_f = ("N4").ToLower(cul)),
                     cul);
                 }
                 var__main_rot = __main_numrotation.Value.ToString(cul);
-                if ((__main_chkinvert.Checked.ToString(cul)).ToLower(cul) == ("true").ToLower(cul)){
+                if (__main_chkinvert.Checked){
                     var__main_inv = "1";
                     var__main_invert = "&Invert=1";
                 }
@@ -561,7 +560,7 @@ namespace Dbasic {
                     ((ListControl)__main_cmblut).SelectedIndex))]).ToString().ToLower(cul) + ".bin";
                 }
                 var__main_scaling = ((Object)__main_cmbscaling.Items[(int)((double)(((ListControl)__main_cmbscaling).SelectedIndex))]).ToString();
-                if ((__main_chkgrid.Checked.ToString(cul)).ToLower(cul) == ("true").ToLower(cul)){
+                if (__main_chkgrid.Checked){
                     value__main_ck = "&Grid=&Gridlabels=1";
                 }
                 // The cache file name encodes every query parameter, so a repeat of the same query
@@ -585,7 +584,7 @@ namespace Dbasic {
                 __main_frmmain.line(__main_frmmain.graphics,134,164,228,176,Color.FromArgb(-3750970),true,false);
                 var__main_palette = "pal\\" + var__main_value + ".gif";
                 __main_imgcol.MyBitmap = Other.GetBitmapFromString(var__main_palette);
-                if ((__main_chkinvert.Checked.ToString(cul)).ToLower(cul) == ("true").ToLower(cul)){
+                if (__main_chkinvert.Checked){
                     __main_imgcol.MyBitmap = Other.GetBitmapFromString(__main_drp.FlipVertical(__main_imgcol.MyBitmap));
                 }
                 retval__main_cmblut_selectionchanged = "";

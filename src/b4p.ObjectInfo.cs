@@ -30,9 +30,7 @@ try{
               var__main_zoom = var__main_minzoom;
               __main_zoompicture("0");
            }
-           // ToString gives "True" or "False". bool.Parse accepts the lowered text, so the round
-           // trip simply inverts Visible.
-           __main_panmag.Visible = bool.Parse((!bool.Parse(__main_panmag.Visible.ToString(cul).ToLower(cul))).ToString(cul).ToLower(cul));
+           __main_panmag.Visible = !__main_panmag.Visible;
            // After the toggle, the stored var__main_xc and var__main_yc are passed once to the
            // mouse-move handler.
            __main_frmimage_mousemove(var__main_xc, var__main_yc);
@@ -75,7 +73,7 @@ private string __main_txtposition_lostfocus()
 try{
 
            //on mobile devices, we might want to hide the SIP
-           __main_hard.SIPEnabled = bool.Parse("false".ToLower(cul));
+           __main_hard.SIPEnabled = false;
 
            return "";
 }
@@ -92,14 +90,14 @@ private string __main_mnushowpalette_click()
       {
 
 try{
-           __main_imgpal.Visible = bool.Parse((!bool.Parse(__main_imgpal.Visible.ToString(cul).ToLower(cul))).ToString(cul).ToLower(cul));
+           __main_imgpal.Visible = !__main_imgpal.Visible;
            // The banner is hidden and its timer stopped together, and only when the banner was
            // visible.
-           if (((__main_labban.Visible.ToString(cul).ToLower(cul) == "false"))) {
+           if (!__main_labban.Visible) {
               return "";
            }
-           __main_labban.Visible = bool.Parse("false".ToLower(cul));
-           __main_timerbanner.Enabled = bool.Parse("false".ToLower(cul));
+           __main_labban.Visible = false;
+           __main_timerbanner.Enabled = false;
 return "";
 }
 
@@ -455,7 +453,7 @@ try{
 
            __main_txtobjinfo.Text = var__main_display;
 
-           __main_txtobjinfo.Visible = bool.Parse("true".ToLower(cul));
+           __main_txtobjinfo.Visible = true;
 
            return "";
 }

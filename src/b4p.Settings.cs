@@ -106,7 +106,7 @@ namespace Dbasic
 				__main_tblobj.dataTable.AcceptChanges();
 				// An empty index reads the first entry of objfile. A non-numeric index throws.
 				var__main_file = ((string[])var__main_objfile)[(var__main_index == "" ? 0 : int.Parse(var__main_index))];
-				__main_tblobj.LoadCSV(var__main_file == null ? "" : var__main_file, ","[0], bool.Parse("true".ToLower(cul)), bool.Parse("true".ToLower(cul)));
+				__main_tblobj.LoadCSV(var__main_file == null ? "" : var__main_file, ","[0], true, true);
 				// Column 2 takes the grid width less 20. The table needs at least three columns,
 				// or the column index throws and ShowError reports it.
 				__main_tblobj.TableStyles[0].GridColumnStyles[__main_tblobj.TableStyles[0].GridColumnStyles[0].MappingName].Width = -2;
@@ -132,9 +132,9 @@ namespace Dbasic
 		{
 			try {
 				// The three loupe items act as one choice: checking one unchecks the other two.
-				__main_mnulupe4.Checked = bool.Parse("true".ToLower(cul));
-				__main_mnulupe8.Checked = bool.Parse("false".ToLower(cul));
-				__main_mnulupe2.Checked = bool.Parse("false".ToLower(cul));
+				__main_mnulupe4.Checked = true;
+				__main_mnulupe8.Checked = false;
+				__main_mnulupe2.Checked = false;
 				__main_setloupe("4");
 				return "";
 			}
@@ -298,11 +298,11 @@ namespace Dbasic
 			try {
 				__main_numrotation.Value = 0;
 				__main_numfov.Value = 1;
-				__main_raddeg.Checked = bool.Parse("true".ToLower(cul));
+				__main_raddeg.Checked = true;
 				((System.Windows.Forms.ListControl)__main_cmblut).SelectedIndex = 0;
-				__main_chkinvert.Checked = bool.Parse("false".ToLower(cul));
+				__main_chkinvert.Checked = false;
 				((System.Windows.Forms.ListControl)__main_cmbscaling).SelectedIndex = 0;
-				__main_chkgrid.Checked = bool.Parse("false".ToLower(cul));
+				__main_chkgrid.Checked = false;
 				return "";
 			}
 			catch(Exception ex) {
@@ -371,14 +371,14 @@ namespace Dbasic
 				var__main_scope_fov = var__main_size;
 
 				if ((var__main_ep_tfov == "" ? 0 : double.Parse(var__main_ep_tfov, cul)) >= 1) {
-					__main_raddeg.Checked = bool.Parse("true".ToLower(cul));
+					__main_raddeg.Checked = true;
 				}
 
 				if ((var__main_ep_tfov == "" ? 0 : double.Parse(var__main_ep_tfov, cul)) < 1) {
 
 					if ((var__main_ep_tfov == "" ? 0 : double.Parse(var__main_ep_tfov, cul)) > 0.016666666666666666) {
 						var__main_ep_tfov = ((var__main_ep_tfov == "" ? 0 : double.Parse(var__main_ep_tfov, cul)) * 60).ToString(cul);
-						__main_radmin.Checked = bool.Parse("true".ToLower(cul));
+						__main_radmin.Checked = true;
 					}
 				}
 
@@ -387,13 +387,13 @@ namespace Dbasic
 				// neither branch and keeps its unit and radio button.
 				if ((var__main_ep_tfov == "" ? 0 : double.Parse(var__main_ep_tfov, cul)) < 0.016666666666666666) {
 					var__main_ep_tfov = ((var__main_ep_tfov == "" ? 0 : double.Parse(var__main_ep_tfov, cul)) * 3600).ToString(cul);
-					__main_radsec.Checked = bool.Parse("true".ToLower(cul));
+					__main_radsec.Checked = true;
 				}
 
 				// The field is shown in whole units, so 0.728 converted to minutes is 43.68 and
 				// displays as 44.
 				__main_numfov.Value = (int)System.Math.Round(var__main_ep_tfov == "" ? 0 : double.Parse(var__main_ep_tfov, cul), 0);
-				((System.Windows.Forms.Control)__main_panscope).Visible = bool.Parse("false".ToLower(cul));
+				((System.Windows.Forms.Control)__main_panscope).Visible = false;
 				var__main_scope = "false";
 				return "";
 			}
@@ -406,7 +406,7 @@ namespace Dbasic
 		private string __main_imgbutteqtcancel_click()
 		{
 			try {
-				((System.Windows.Forms.Control)__main_panradec).Visible = bool.Parse("false".ToLower(cul));
+				((System.Windows.Forms.Control)__main_panradec).Visible = false;
 				return "";
 			}
 			catch(Exception ex) {

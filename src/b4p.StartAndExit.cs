@@ -87,7 +87,7 @@ namespace Dbasic
     {
       try
       {
-        __main_panscope.Visible = bool.Parse(("true").ToLower(cul));
+        __main_panscope.Visible = true;
         var__main_scope = "false";
         return "";
       }
@@ -227,7 +227,7 @@ namespace Dbasic
           __main_ret = "";
           return __main_ret.ToString();
         }
-        Cursor.Current = (bool.Parse(("true").ToLower(cul)) ? Cursors.WaitCursor: Cursors.Default);
+        Cursor.Current = Cursors.WaitCursor;
         // Settings are saved before registerpath. The backlight and GC calls run only when cPPC is
         // "true".
         __main_saveinifile();
@@ -237,7 +237,7 @@ namespace Dbasic
           __main_hard.BackLightNormal();
           __main_hard.GCCollect();
         }
-        Cursor.Current = (bool.Parse(("false").ToLower(cul)) ? Cursors.WaitCursor: Cursors.Default);
+        Cursor.Current = Cursors.Default;
         return "";
       }
       catch(Exception exc)
@@ -288,7 +288,7 @@ namespace Dbasic
           CEnhancedObject.htShemotAzamim.Add(__main_input, "__main_input");
         }
         __main_registration();
-        Cursor.Current = (bool.Parse(("true").ToLower(cul)) ? Cursors.WaitCursor: Cursors.Default);
+        Cursor.Current = Cursors.WaitCursor;
         htControls.Remove("__main_hard");
         __main_hard = new System.Hardware();
         htControls.Add("__main_hard", __main_hard);
@@ -327,8 +327,8 @@ namespace Dbasic
         else
         {
           __main_txtposition.Width = 195;
-          __main_mnubacklight.Enabled = bool.Parse(("false").ToLower(cul));
-          __main_mnuminimize.Enabled = bool.Parse(("false").ToLower(cul));
+          __main_mnubacklight.Enabled = false;
+          __main_mnuminimize.Enabled = false;
           var__main_browser = "c:\\program files\\internet explorer\\iexplore.exe";
         }
         __main_loadini();
@@ -343,7 +343,7 @@ namespace Dbasic
         var__main_transparent = Color.FromArgb(-16777216);
         transColor = var__main_transparent;
         foreBrush.Color = var__main_transparent;
-        __main_frmimage.ForeLayer = bool.Parse(("true").ToLower(cul));
+        __main_frmimage.ForeLayer = true;
         htControls.Remove("__main_flb");
         __main_flb = new FormLib.FormLib(((Form)CEnhancedObject.GetControlStringOrRef("main", "frmOffline")), this);
         htControls.Add("__main_flb", __main_flb);
@@ -400,7 +400,7 @@ namespace Dbasic
         __main_numfov.Minimum = 1;
         __main_setloupe("2");
         __main_labfov.Text = __main_labfov.Text + " [" + ('\u00b0').ToString(cul) + "]";
-        Cursor.Current = (bool.Parse(("false").ToLower(cul)) ? Cursors.WaitCursor: Cursors.Default);
+        Cursor.Current = Cursors.Default;
         return "";
       }
       catch(Exception exc)

@@ -674,7 +674,7 @@ namespace Dbasic
 				//database = "FALSE"    //default setting
 				var__main_banner = " *** " + var__main_img_data.Replace("\r\n", "  ") + ' '.ToString(cul) + ' '.ToString(cul);
 				//data image
-				__main_timerbanner.Enabled = bool.Parse(__main_labban.Visible.ToString(cul).ToLower(cul).ToLower(cul));
+				__main_timerbanner.Enabled = __main_labban.Visible;
 				//stop/start banner
 				return "";
             }
@@ -691,7 +691,7 @@ namespace Dbasic
             {
                 
 				// Opens the panel for entering right ascension and declination.
-				__main_panradec.Visible = bool.Parse("true".ToLower(cul));
+				__main_panradec.Visible = true;
 				//panradec visible"true"
 				return "";
             }

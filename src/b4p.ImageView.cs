@@ -119,8 +119,7 @@ namespace Dbasic {
                     // Bitmaps are large on a handheld, so memory is reclaimed before another full
                     // image is loaded.
                     __main_hard.GCCollect();
-                    if ((File.Exists(Path.Combine(b4pdir, var__main_dssfile))
-                    .ToString(cul)).ToLower(cul) == ("true").ToLower(cul)){
+                    if (File.Exists(Path.Combine(b4pdir, var__main_dssfile))){
                         __main_frmimage.drawImage(__main_frmimage.graphics,Other.GetBitmapFromString(var__main_dssfile),(int) (var__main_x1==""?0d:double.Parse(var__main_x1, cul)),(int) (var__main_y1==""?0d:double.Parse(
                         var__main_y1, cul)),(int) (var__main_x2==""?0d:double.Parse(var__main_x2, cul)),(int) (var__main_y2==""?0d:double.Parse(var__main_y2, cul)));
                         __main_imgorig.MyBitmap = Other.GetBitmapFromString(var__main_dssfile);
@@ -215,7 +214,7 @@ namespace Dbasic {
                 __main_imgbuttrot.Text = var__main_rotdeg + '°';
                 // On the handheld the palette is reloaded from its file. On the desktop a copy of
                 // the kept original is used, so later flips never change the original bitmap.
-                if ((cPPC).ToLower(cul) == ("true").ToLower(cul)){
+                if ((cPPC).ToLower(cul) == "true"){
                     __main_imgpal.MyBitmap = Other.GetBitmapFromString(var__main_palette);
                 }
                 else {
@@ -226,7 +225,7 @@ namespace Dbasic {
                 // strip is flipped so it matches the inverted image.
                 value__main_bv = ((string[])var__main_filedata)[8];
                 value__main_v = value__main_bv;
-                if ((value__main_bv == null ? "" : value__main_v).ToLower(cul) == ("true").ToLower(cul)){
+                if ((value__main_bv == null ? "" : value__main_v).ToLower(cul) == "true"){
                     __main_imgpal.MyBitmap = Other.GetBitmapFromString(__main_drp.FlipVertical(__main_imgpal.MyBitmap));
                 }
                 __main_imgorig.MyBitmap = Other.GetBitmapFromString(var__main_dssfile);
@@ -366,8 +365,7 @@ namespace Dbasic {
             string retval__main_frmimage_mousemove;
             try{
                 // The magnifier is refreshed only while its panel is visible.
-                if ((__main_panmag.Visible.ToString(cul)).ToLower(cul) ==
-                ("false").ToLower(cul)){
+                if (!__main_panmag.Visible){
                     retval__main_frmimage_mousemove = "";
                     return retval__main_frmimage_mousemove;
                 }
@@ -412,8 +410,8 @@ namespace Dbasic {
             try{
                 // Each call inverts the scope flag, so a call both toggles the overlay and decides
                 // whether to draw it or erase it.
-                var__main_scope = ((var__main_scope.ToLower(cul) != ("true").ToLower(cul)).ToString(cul)).ToLower(cul);
-                if (var__main_scope.ToLower(cul) == ("true").ToLower(cul)){
+                var__main_scope = ((var__main_scope.ToLower(cul) != "true").ToString(cul)).ToLower(cul);
+                if (var__main_scope.ToLower(cul) == "true"){
                     // If the telescope field is wider than the image field it would not fit, so
                     // the flag is reset and nothing is drawn.
                     if ((var__main_scope_fov==""?0d:double.Parse(var__main_scope_fov, cul)) > (var__main_size==""?0d:double.Parse(var__main_size, cul))){

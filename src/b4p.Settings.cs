@@ -149,7 +149,7 @@ namespace Dbasic
 			string var__main_line = "";
 			string var__main_entry = "";
 			try {
-				if (File.Exists(Path.Combine(b4pdir, "chosa.ini")).ToString(cul).ToLower(cul) == "true") {
+				if (File.Exists(Path.Combine(b4pdir, "chosa.ini"))) {
                     htStreams.Add("_main_c1",new CStreamReader(Path.Combine(b4pdir, "chosa.ini"), System.Text.Encoding.UTF8));
                     // Lines are read in a fixed order: longitude, latitude, time zone, DST, last
                     // city, altitude, telescope focal length, eyepiece focal length, apparent
@@ -202,7 +202,7 @@ namespace Dbasic
 				// This call must follow the branch above, because it reads the three optics text
 				// boxes just filled.
 				__main_imgbuttscopeok_click();
-				if (File.Exists(Path.Combine(b4pdir, "lastview.ini")).ToString(cul).ToLower(cul) == "true") {
+				if (File.Exists(Path.Combine(b4pdir, "lastview.ini"))) {
                     htStreams.Add("_main_p1",new CStreamReader(Path.Combine(b4pdir, "lastview.ini"), System.Text.Encoding.UTF8));
                     do {
 						var__main_line = ((System.IO.StreamReader )htStreams["_main_p1"]).ReadLine();

@@ -377,7 +377,7 @@ namespace Dbasic
         __main_frmmain.show();
         __main_frmmain.Refresh();
         // Without chosa.ini, the settings screen opens after the main form is shown.
-        if(File.Exists(Path.Combine(b4pdir, "chosa.ini")).ToString(cul).ToLower(cul) == "false")
+        if(!File.Exists(Path.Combine(b4pdir, "chosa.ini")))
         {
           __main_mnusetting_click();
         }

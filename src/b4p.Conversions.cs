@@ -47,7 +47,7 @@ namespace Dbasic
 				// x is a DateTime tick count (864000000000 ticks per day), and 1721425.5 is the
 				// Julian date of tick 0. Subtracting (zt + sv) / 24 removes that many hours from
 				// the clock time, so 2 hours subtracts about 0.0833 days.
-				var__main_jd = ((var__main_x == "" ? 0 : Double.Parse(var__main_x, cul)) / 864000000000d + 1721425.5d - ((var__main_zt == "" ? 0 : Double.Parse(var__main_zt, cul)) + (var__main_sv == "" ? 0 : Double.Parse(var__main_sv, cul))) / (double) 24).ToString(cul);
+				var__main_jd = ((var__main_x == "" ? 0 : Double.Parse(var__main_x, cul)) / 864000000000d + 1721425.5d - ((var__main_zt == "" ? 0 : Double.Parse(var__main_zt, cul)) + (var__main_sv == "" ? 0 : Double.Parse(var__main_sv, cul))) / 24d).ToString(cul);
 				// t counts Julian centuries from 2451545. The extra 0.00074074 days is 64 seconds.
 				// jd must be assigned before this line and before c.
 				var__main_t = (((var__main_jd == "" ? 0 : Double.Parse(var__main_jd, cul)) - 2451545 + 0.00074074) / 36525).ToString(cul);
@@ -126,7 +126,7 @@ namespace Dbasic
 			try {
 				string a = "";
 				string b = "";
-				((Control) __main_panmag).Visible = false;
+				__main_panmag.Visible = false;
 				var__main_zoom = ((var__main_zoom == "" ? 0 : Double.Parse(var__main_zoom, cul)) + (var__main_z == "" ? 0 : Double.Parse(var__main_z, cul))).ToString(cul);
 				// The minimum is checked before the maximum, so if minzoom were above 500, 500
 				// would win.
@@ -138,7 +138,7 @@ namespace Dbasic
 				// the centre fixed. With fg = 2 and zoom 100 above minzoom, a = 60 × 100 / 50 =
 				// 120.
 				a = (120 / (var__main_fg == "" ? 0 : Double.Parse(var__main_fg, cul)) * ((var__main_zoom == "" ? 0 : Double.Parse(var__main_zoom, cul)) - (var__main_minzoom == "" ? 0 : Double.Parse(var__main_minzoom, cul))) / 50).ToString(cul);
-				__main_frmimage.drawImage(__main_frmimage.graphics, Other.GetBitmapFromString(new System.Drawing.Bitmap((System.Drawing.Image) __main_imgorig.MyBitmap)), (int)((var__main_x1 == "" ? 0 : Double.Parse(var__main_x1, cul)) - (a == "" ? 0 : Double.Parse(a, cul))), (int)((var__main_y1 == "" ? 0 : Double.Parse(var__main_y1, cul)) - (a == "" ? 0 : Double.Parse(a, cul))), (int)((var__main_x2 == "" ? 0 : Double.Parse(var__main_x2, cul)) + (a == "" ? 0 : Double.Parse(a, cul))), (int)((var__main_y2 == "" ? 0 : Double.Parse(var__main_y2, cul)) + (a == "" ? 0 : Double.Parse(a, cul))));
+				__main_frmimage.drawImage(__main_frmimage.graphics, Other.GetBitmapFromString(new System.Drawing.Bitmap(__main_imgorig.MyBitmap)), (int)((var__main_x1 == "" ? 0 : Double.Parse(var__main_x1, cul)) - (a == "" ? 0 : Double.Parse(a, cul))), (int)((var__main_y1 == "" ? 0 : Double.Parse(var__main_y1, cul)) - (a == "" ? 0 : Double.Parse(a, cul))), (int)((var__main_x2 == "" ? 0 : Double.Parse(var__main_x2, cul)) + (a == "" ? 0 : Double.Parse(a, cul))), (int)((var__main_y2 == "" ? 0 : Double.Parse(var__main_y2, cul)) + (a == "" ? 0 : Double.Parse(a, cul))));
 				__main_imgbutthead.Text = (((b = ((string[]) var__main_filedata)[1]) == null) ? "" : b).ToUpper(cul) + " (" + var__main_zoom + "%)";
 				return "";
 			}
@@ -222,7 +222,7 @@ namespace Dbasic
 				// The flag is compared case-insensitively, so "True" also flips the palette.
 				if ((((i = ((string[]) var__main_filedata)[8]) == null) ? "" : i).ToLower(cul) == "true")
 					__main_imgpalorig.MyBitmap = Other.GetBitmapFromString(__main_drp.FlipVertical(__main_imgpalorig.MyBitmap));
-				__main_imgpal.MyBitmap = Other.GetBitmapFromString(new System.Drawing.Bitmap((System.Drawing.Image) __main_imgpalorig.MyBitmap));
+				__main_imgpal.MyBitmap = Other.GetBitmapFromString(new System.Drawing.Bitmap(__main_imgpalorig.MyBitmap));
 				__main_imgpalinfo.MyBitmap = Other.GetBitmapFromString("pal\u005c" + (((v = ((string[]) var__main_filedata)[6]) == null) ? "" : v) + ".gif");
 				if ((((w = ((string[]) var__main_filedata)[8]) == null) ? "" : w).ToLower(cul) == "true")
 					__main_imgpalinfo.MyBitmap = Other.GetBitmapFromString(__main_drp.FlipVertical(__main_imgpalinfo.MyBitmap));
@@ -299,7 +299,7 @@ namespace Dbasic
 			try {
 				string a = "";
 				__main_imgorig.MyBitmap = Other.GetBitmapFromString(__main_dr.FlipVertical(__main_imgorig.MyBitmap));
-				__main_frmimage.drawImage(__main_frmimage.graphics, Other.GetBitmapFromString(new System.Drawing.Bitmap((System.Drawing.Image) __main_imgorig.MyBitmap)), (int)(var__main_x1 == "" ? 0 : Double.Parse(var__main_x1, cul)), (int)(var__main_y1 == "" ? 0 : Double.Parse(var__main_y1, cul)), (int)(var__main_x2 == "" ? 0 : Double.Parse(var__main_x2, cul)), (int)(var__main_y2 == "" ? 0 : Double.Parse(var__main_y2, cul)));
+				__main_frmimage.drawImage(__main_frmimage.graphics, Other.GetBitmapFromString(new System.Drawing.Bitmap(__main_imgorig.MyBitmap)), (int)(var__main_x1 == "" ? 0 : Double.Parse(var__main_x1, cul)), (int)(var__main_y1 == "" ? 0 : Double.Parse(var__main_y1, cul)), (int)(var__main_x2 == "" ? 0 : Double.Parse(var__main_x2, cul)), (int)(var__main_y2 == "" ? 0 : Double.Parse(var__main_y2, cul)));
 				// The redraw uses the unexpanded rectangle, so zoom goes back to minzoom to match
 				// what is shown.
 				var__main_zoom = var__main_minzoom;
@@ -327,7 +327,7 @@ namespace Dbasic
 			try {
 				// The current palette is reapplied so the invert setting takes effect. With no
 				// selection, SelectedIndex is -1 and the Items lookup throws.
-				__main_cmblut_selectionchanged(__main_cmblut.SelectedIndex.ToString(cul), ((object) __main_cmblut.Items[(int)(__main_cmblut.SelectedIndex)]).ToString());
+				__main_cmblut_selectionchanged(__main_cmblut.SelectedIndex.ToString(cul), __main_cmblut.Items[__main_cmblut.SelectedIndex].ToString());
 				return "";
 			}
 			catch(Exception ex) {
@@ -339,7 +339,7 @@ namespace Dbasic
 		{
 			try {
 				if (__main_paninfo.Visible) {
-					((Control) __main_paninfo).Visible = false;
+					__main_paninfo.Visible = false;
 					// While the info panel is open, the first close only hides the panel. A second
 					// close closes the form.
 					__main_frmimage.cancelClose = true;

@@ -21,12 +21,12 @@ public partial class b4p
 			// 0.
 			var__main_raz = (( var__main_num_ra=="" ? 0 : Double.Parse(var__main_num_ra, cul)) / ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul))).ToString(cul);
 			var__main_dez = (( var__main_num_de=="" ? 0 : Double.Parse(var__main_num_de, cul)) / ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul))).ToString(cul);
-			__main_labinfo.Text = ((String)var__main_img_data);
+			__main_labinfo.Text = var__main_img_data;
 			__main_imginfopic.MyBitmap = Other.GetBitmapFromString(var__main_dssfile);
 			// Julian date comes from the local clock and is set before the azimuth, rise/set and
 			// coordinate calls that follow.
 			__main_juliandate(System.DateTime.Now.Ticks.ToString(cul));
-			__main_azimuth(((String)var__main_raz), ((String)var__main_dez));
+			__main_azimuth(var__main_raz, var__main_dez);
 			string azimuth;
 			// The format string is "N1", which does not start with 'd', so the else branch runs
 			// and gives one decimal.
@@ -49,11 +49,11 @@ public partial class b4p
 				altitude = ((( var__main_ho=="" ? 0 : Double.Parse(var__main_ho, cul))) * ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul))).ToString(cor, cul);
 			}
 			res += "Altitude: " + altitude + ("°") + ("\r\n");
-			res += "PA: " + (Math.Round((Double.Parse(__main_parallacticangle(((String)var__main_raz), ((String)var__main_dez)), cul)) * ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul)), 1)).ToString(cul) + ("°") + ("\r\n");
+			res += "PA: " + (Math.Round((Double.Parse(__main_parallacticangle(var__main_raz, var__main_dez), cul)) * ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul)), 1)).ToString(cul) + ("°") + ("\r\n");
 			// Hour angle is sidereal time minus RA, passed through pai, then divided by 15 to turn
 			// degrees into hours (360° = 24 h), so 45° gives 3 h before formatting as hh:mm.
 			res += "HA: " + (__main_hours2hhmm((Double.Parse(__main_pai((( var__main_sl=="" ? 0 : Double.Parse(var__main_sl, cul)) - ( var__main_raz=="" ? 0 : Double.Parse(var__main_raz, cul))).ToString(cul)), cul) / 15 * ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul))).ToString(cul))) + ("\r\n") + ("\r\n");
-			__main_riseset(((String)var__main_raz), ((String)var__main_dez), ("0"), ((String)var__main_geo_alt));
+			__main_riseset(var__main_raz, var__main_dez, ("0"), var__main_geo_alt);
 			// An lrt of "0" marks an object that never rises or sets; only then are the three
 			// times skipped.
 			if (LCompareEqual(var__main_lrt, "0"))
@@ -62,23 +62,23 @@ public partial class b4p
 			}
 			else
 			{
-				res += "Rise: " + (__main_hours2hhmm(((String)var__main_lrt))) + ("\r\n");
-				res += "Transit: " + (__main_hours2hhmm(((String)var__main_ltt))) + ("\r\n");
-				res += "Set: " + (__main_hours2hhmm(((String)var__main_lst))) + ("\r\n");
+				res += "Rise: " + (__main_hours2hhmm(var__main_lrt)) + ("\r\n");
+				res += "Transit: " + (__main_hours2hhmm(var__main_ltt)) + ("\r\n");
+				res += "Set: " + (__main_hours2hhmm(var__main_lst)) + ("\r\n");
 			}
-			__main_labpos.Text = ((String)res);
-			__main_equator2ecliptic(((String)var__main_raz), ((String)var__main_dez));
+			__main_labpos.Text = res;
+			__main_equator2ecliptic(var__main_raz, var__main_dez);
 			// res is reused here because the azimuth block has already been copied to labpos.
 			res = "Ecliptical:" + ("\r\n");
 			res += "  Long: " + (Math.Round(( var__main_e_lon=="" ? 0 : Double.Parse(var__main_e_lon, cul)) * ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul)), 2)).ToString(cul) + ("°") + ("\r\n");
 			res += "  Lat: " + (Math.Round(( var__main_e_lat=="" ? 0 : Double.Parse(var__main_e_lat, cul)) * ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul)), 2)).ToString(cul) + ("°") + ("\r\n");
 			// 2451545 is the Julian date of the J2000.0 epoch.
-			__main_galactic(((String)var__main_raz), ((String)var__main_dez), ("2451545"));
+			__main_galactic(var__main_raz, var__main_dez, ("2451545"));
 			res += "Galactic:" + ("\r\n");
 			res += "  Long: " + (Math.Round(( var__main_g_lon=="" ? 0 : Double.Parse(var__main_g_lon, cul)) * ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul)), 2)).ToString(cul) + ("°") + ("\r\n");
 			res += "  Lat: " + (Math.Round(( var__main_g_lat=="" ? 0 : Double.Parse(var__main_g_lat, cul)) * ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul)), 2)).ToString(cul) + ("°") + ("\r\n");
 			// labinfo was set to the image data above, so the coordinates are appended after it.
-			__main_labinfo.Text = ((String)(((String)__main_labinfo.Text) + res));
+			__main_labinfo.Text = (__main_labinfo.Text + res);
 			__main_paninfo.Visible = true;
 			_ret = ("");
 		}
@@ -122,22 +122,22 @@ public partial class b4p
 					CEnhancedObject.htShemotAzamim.Add(__main_response, "__main_response");
 				}
 				htControls.Remove("__main_request");
-				htControls.Add("__main_request", __main_request = new HTTP.WebRequest((String)var__main_url));
+				htControls.Add("__main_request", __main_request = new HTTP.WebRequest(var__main_url));
 				if (!(CEnhancedObject.htShemotAzamim.Contains(__main_request)))
 				{
 					CEnhancedObject.htShemotAzamim.Add(__main_request, "__main_request");
 				}
-				__main_request.TimeOut = (int)(240000);
+				__main_request.TimeOut = 240000;
 				__main_response.Value = __main_request.GetResponse();
 				mc = (__main_response.GetString());
 				__main_response.Close();
 				// These fields are cut out of the returned page text between the given start
 				// marker and the next single quote.
-				var__main_num_ra = __main_extractdata(((String)mc), ("x['_crval1']='"), ("'"));
-				var__main_num_de = __main_extractdata(((String)mc), ("x['_crval2']='"), ("'"));
+				var__main_num_ra = __main_extractdata(mc, ("x['_crval1']='"), ("'"));
+				var__main_num_de = __main_extractdata(mc, ("x['_crval2']='"), ("'"));
 				// The marker ends with "..", so the extracted path starts after those dots and is
 				// appended to the SkyView host.
-				var__main_dss_img = ("http://skyview.gsfc.nasa.gov") + (__main_extractdata(((String)mc), ("x['_output_ql']='.."), ("'")));
+				var__main_dss_img = ("http://skyview.gsfc.nasa.gov") + (__main_extractdata(mc, ("x['_output_ql']='.."), ("'")));
 				htControls.Remove("__main_response");
 				htControls.Add("__main_response", __main_response = new HTTP.WebResponse());
 				if (!(CEnhancedObject.htShemotAzamim.Contains(__main_response)))
@@ -145,12 +145,12 @@ public partial class b4p
 					CEnhancedObject.htShemotAzamim.Add(__main_response, "__main_response");
 				}
 				htControls.Remove("__main_request");
-				htControls.Add("__main_request", __main_request = new HTTP.WebRequest((String)var__main_dss_img));
+				htControls.Add("__main_request", __main_request = new HTTP.WebRequest(var__main_dss_img));
 				if (!(CEnhancedObject.htShemotAzamim.Contains(__main_request)))
 				{
 					CEnhancedObject.htShemotAzamim.Add(__main_request, "__main_request");
 				}
-				__main_request.TimeOut = (int)(240000);
+				__main_request.TimeOut = 240000;
 				__main_response.Value = __main_request.GetResponse();
 				htControls.Remove("__main_reader");
 				htControls.Add("__main_reader", __main_reader = new BinaryFile.BinaryFile(__main_response.GetStream(), true));
@@ -160,7 +160,7 @@ public partial class b4p
 				}
 				// The whole download is copied in 4096-byte chunks through this stream before it
 				// is closed and the index is written.
-				htStreams.Add("_main_c1", new CStreamRandom(Path.Combine(b4pdir, (String)var__main_localfile), FileMode.Create, FileAccess.ReadWrite));
+				htStreams.Add("_main_c1", new CStreamRandom(Path.Combine(b4pdir, var__main_localfile), FileMode.Create, FileAccess.ReadWrite));
 				htControls.Remove("__main_writer");
 				htControls.Add("__main_writer", __main_writer = new BinaryFile.BinaryFile((Stream)htStreams["_main_c1"], false));
 				if (!(CEnhancedObject.htShemotAzamim.Contains(__main_writer)))
@@ -170,11 +170,11 @@ public partial class b4p
 				var__main_buffer = new byte[4096];
 				// ReadBytes returns the count read. The loop ends when it returns 0, and only that
 				// many bytes of the buffer are written.
-				tmp = (__main_reader.ReadBytes(((byte[])var__main_buffer), (int)(4096)).ToString(cul));
+				tmp = (__main_reader.ReadBytes(((byte[])var__main_buffer), 4096).ToString(cul));
 				while (((( tmp=="" ? 0 : Double.Parse(tmp, cul)) > 0)))
 				{
-					__main_writer.WriteBytes(((byte[])var__main_buffer), (int)(0), (int)(( tmp=="" ? 0 : Double.Parse(tmp, cul))));
-					tmp = (__main_reader.ReadBytes(((byte[])var__main_buffer), (int)(4096)).ToString(cul));
+					__main_writer.WriteBytes(((byte[])var__main_buffer), 0, (int)(( tmp=="" ? 0 : Double.Parse(tmp, cul))));
+					tmp = (__main_reader.ReadBytes(((byte[])var__main_buffer), 4096).ToString(cul));
 				}
 				if (htStreams.Contains("_main_c1"))
 				{
@@ -187,21 +187,21 @@ public partial class b4p
 				{
 					// Bytes divided by 1000 and shown with two decimals, e.g. 52345 bytes gives
 					// "52.35".
-					mc = ((int)(new FileInfo(Path.Combine(b4pdir, (String)var__main_localfile)).Length / 1000d)).ToString(cor, cul);
+					mc = ((int)(new FileInfo(Path.Combine(b4pdir, var__main_localfile)).Length / 1000d)).ToString(cor, cul);
 				}
 				else
 				{
-					mc = (new FileInfo(Path.Combine(b4pdir, (String)var__main_localfile)).Length / 1000d).ToString(cor, cul);
+					mc = (new FileInfo(Path.Combine(b4pdir, var__main_localfile)).Length / 1000d).ToString(cor, cul);
 				}
 				// The index file sits beside the image with .jpg swapped for .idx, so the local
 				// file name must contain ".jpg".
-				var__main_localfile = ((String)var__main_localfile).Replace((".jpg"), (".idx"));
+				var__main_localfile = var__main_localfile.Replace((".jpg"), (".idx"));
 				// Commas in the position become " | " so the comma-separated index line below
 				// keeps a fixed field count. This rewrites var__main_position itself.
-				var__main_position = ((String)var__main_position).Replace((","), (" | "));
-				htStreams.Add("_main_c1", new CStreamWriter(Path.Combine(b4pdir, (String)var__main_localfile), false, System.Text.Encoding.UTF8));
-				((StreamWriter)htStreams["_main_c1"]).WriteLine(((String)mc) + "," + ((String)var__main_position) + "," + ((String)var__main_num_ra) + "," + ((String)var__main_num_de) + "," + ((String)var__main_size) + "," + ((String)var__main_scaling) + "," + ((Object)__main_cmblut.Items[(int)(((ListControl)__main_cmblut).SelectedIndex)]).ToString() + "," + ((String)var__main_rot) + "," + (__main_chkinvert.Checked.ToString(cul)).ToLower(cul));
-				((StreamWriter)htStreams["_main_c1"]).WriteLine(((String)var__main_dssurl));
+				var__main_position = var__main_position.Replace((","), (" | "));
+				htStreams.Add("_main_c1", new CStreamWriter(Path.Combine(b4pdir, var__main_localfile), false, System.Text.Encoding.UTF8));
+				((StreamWriter)htStreams["_main_c1"]).WriteLine(mc + "," + var__main_position + "," + var__main_num_ra + "," + var__main_num_de + "," + var__main_size + "," + var__main_scaling + "," + __main_cmblut.Items[__main_cmblut.SelectedIndex].ToString() + "," + var__main_rot + "," + (__main_chkinvert.Checked.ToString(cul)).ToLower(cul));
+				((StreamWriter)htStreams["_main_c1"]).WriteLine(var__main_dssurl);
 				if (htStreams.Contains("_main_c1"))
 				{
 					((IStream)htStreams["_main_c1"]).Close();
@@ -215,7 +215,7 @@ public partial class b4p
 			{
 				Cursor.Current = Cursors.Default;
 				var__main_geterr = ("true");
-				MessageBox.Show(((String)"Connection error or device is offline. No image downloaded."), (" Chosa DSS Access"), (MessageBoxButtons.OK), (MessageBoxIcon.Hand), (MessageBoxDefaultButton.Button1));
+				MessageBox.Show("Connection error or device is offline. No image downloaded.", (" Chosa DSS Access"), (MessageBoxButtons.OK), (MessageBoxIcon.Hand), (MessageBoxDefaultButton.Button1));
 			}
 			_ret = ("");
 		}
@@ -251,8 +251,8 @@ public partial class b4p
 	{
 		try
 		{
-			var__main_banner = ((String)((String)(Other.SubString(((String)var__main_banner), (int)(1), (int)(( (((String)var__main_banner).Length)-1) )))+(Other.SubString(((String)var__main_banner), (int)(0), (int)(1)))));
-			__main_labban.Text = ((String)var__main_banner);
+			var__main_banner = (Other.SubString(var__main_banner, 1, (int)(( (var__main_banner.Length)-1) )))+(Other.SubString(var__main_banner, 0, 1));
+			__main_labban.Text = var__main_banner;
 			return "";
 		}
 		catch (Exception __ex)
@@ -318,7 +318,7 @@ public partial class b4p
 			}
 			if (__main_lstfiles.Items.Count > 0)
 			{
-				((ListControl)__main_lstfiles).SelectedIndex = (int)(0);
+				__main_lstfiles.SelectedIndex = 0;
 			}
 			return "";
 		}
@@ -336,7 +336,7 @@ public partial class b4p
 			// 0x80000001 is the HKEY_CURRENT_USER root.
 			__main_reg.RootKey((uint)Convert.ToUInt32("0x80000001", 16));
 			__main_reg.CreateSubKey(("").ToString(),  var__main_regkey);
-			__main_reg.SetStringValue(((String)var__main_regkey),("Path"), ((String)(b4pdir+("\\chosa.exe"))));
+			__main_reg.SetStringValue(var__main_regkey,("Path"), (b4pdir+("\\chosa.exe")));
 			return "";
 		}
 		catch (Exception __ex)
@@ -426,19 +426,19 @@ public partial class b4p
 				case ("0"):
 				{
 					// With no image selected, delete does nothing.
-					if (((ListControl)__main_lstfiles).SelectedIndex < 0)
+					if (__main_lstfiles.SelectedIndex < 0)
 					{
 						return "";
 					}
-					if (MessageBox.Show(((String)"Sure to delete this image?"), (" Confirmation"), (MessageBoxButtons.YesNo), (MessageBoxIcon.Question), (MessageBoxDefaultButton.Button1)) == DialogResult.No)
+					if (MessageBox.Show("Sure to delete this image?", (" Confirmation"), (MessageBoxButtons.YesNo), (MessageBoxIcon.Question), (MessageBoxDefaultButton.Button1)) == DialogResult.No)
 					{
 						return "";
 					}
 					// When the second argument is an absolute path, Path.Combine returns it
 					// unchanged. The image and its .idx are both deleted, then the list is
 					// rebuilt.
-					System.IO.File.Delete(Path.Combine(b4pdir,  b4pdir + ("\\dss\\") + ((Object)__main_lstfiles.Items[(int)((((ListControl)__main_lstfiles).SelectedIndex))]).ToString()));
-					System.IO.File.Delete(Path.Combine(b4pdir,  (b4pdir + ("\\dss\\") + ((Object)__main_lstfiles.Items[(int)((((ListControl)__main_lstfiles).SelectedIndex))]).ToString()).Replace((".jpg"), (".idx"))));
+					System.IO.File.Delete(Path.Combine(b4pdir,  b4pdir + ("\\dss\\") + __main_lstfiles.Items[__main_lstfiles.SelectedIndex].ToString()));
+					System.IO.File.Delete(Path.Combine(b4pdir,  (b4pdir + ("\\dss\\") + __main_lstfiles.Items[__main_lstfiles.SelectedIndex].ToString()).Replace((".jpg"), (".idx"))));
 					__main_listimages();
 					break;
 				}
@@ -449,8 +449,8 @@ public partial class b4p
 				}
 				case ("2"):
 				{
-					__main_getimagedata((b4pdir + ("\\dss\\") + ((Object)__main_lstfiles.Items[(int)((((ListControl)__main_lstfiles).SelectedIndex))]).ToString()).Replace((".jpg"), (".idx")));
-					MessageBox.Show(((String)var__main_img_data), (" DSS Image"), (MessageBoxButtons.OK), (MessageBoxIcon.Asterisk), (MessageBoxDefaultButton.Button1));
+					__main_getimagedata((b4pdir + ("\\dss\\") + __main_lstfiles.Items[__main_lstfiles.SelectedIndex].ToString()).Replace((".jpg"), (".idx")));
+					MessageBox.Show(var__main_img_data, (" DSS Image"), (MessageBoxButtons.OK), (MessageBoxIcon.Asterisk), (MessageBoxDefaultButton.Button1));
 					break;
 				}
 			}
@@ -497,10 +497,10 @@ public partial class b4p
 		string _ret;
 		try
 		{
-			var__main_geo_lon = ((Control)__main_txtlong).Text;
-			var__main_geo_lat = ((Control)__main_txtlat).Text;
-			var__main_geo_alt = ((Control)__main_txtalt).Text;
-			var__main_zt = ((Control)__main_txtzt).Text;
+			var__main_geo_lon = __main_txtlong.Text;
+			var__main_geo_lat = __main_txtlat.Text;
+			var__main_geo_alt = __main_txtalt.Text;
+			var__main_zt = __main_txtzt.Text;
 			// Settings are stored as entered text without checks; the city is kept as its table
 			// row number.
 			var__main_lastcity = (__main_tblcity.CurrentCell.RowNumber).ToString(cul);
@@ -541,9 +541,9 @@ public partial class b4p
 			__main_frmimage.drawImage(__main_frmimage.graphics, this.Other.GetBitmapFromString(new Bitmap(__main_imgorig.MyBitmap)), (int)(( var__main_x1=="" ? 0 : Double.Parse(var__main_x1, cul))), (int)(( var__main_y1=="" ? 0 : Double.Parse(var__main_y1, cul))), (int)(( var__main_x2=="" ? 0 : Double.Parse(var__main_x2, cul))), (int)(( var__main_y2=="" ? 0 : Double.Parse(var__main_y2, cul))));
 			// After rotation the zoom resets to the minimum and the header is rebuilt; a null
 			// header field is shown as empty.
-			var__main_zoom = ((String)var__main_minzoom);
+			var__main_zoom = var__main_minzoom;
 			opt = ((String[])var__main_filedata)[1];
-			__main_imgbutthead.Text = (opt == null ? "" : opt).ToUpper(cul) + ((String)" (") + ((String)var__main_zoom) + ((String)"%)");
+			__main_imgbutthead.Text = (opt == null ? "" : opt).ToUpper(cul) + " (" + var__main_zoom + "%)";
 			_ret = ("");
 		}
 		catch (Exception __ex)

@@ -19,19 +19,19 @@ namespace Dbasic {
                 // degrees by multiplying by 15, e.g. 5h 35m 17s gives (5 + 35/60 + 17/3600) * 15 =
                 // 83.820833. The format string always starts with 'n', so the integer-truncating
                 // branch is never taken and the value keeps six decimals.
-                value__main_d = value__main_a[0] != 'd' ? ((((double)(double)(__main_numradeg.Value) + (double)(double)(__main_numramin.Value) / 60d + (double)(double)(
-                __main_numrasec.Value) / 3600d) * 15d).ToString(value__main_th, cul)) : ((int)(((double)(double)(__main_numradeg.Value) + (double)(double)(__main_numramin.Value) / 60d + (double)(double)(
+                value__main_d = value__main_a[0] != 'd' ? ((((double)__main_numradeg.Value + (double)__main_numramin.Value / 60d + (double)(
+                __main_numrasec.Value) / 3600d) * 15d).ToString(value__main_th, cul)) : ((int)(((double)__main_numradeg.Value + (double)__main_numramin.Value / 60d + (double)(
                 __main_numrasec.Value) / 3600d) * 15d)).ToString(value__main_th, cul);
                 // The query position is "RA,Dec" in decimal degrees, so the comma must separate
                 // the two parts before the declination is appended.
                 value__main_d = value__main_d + ',';
                 // A degree value of 0 or more takes the additive branch, so 0° 30' becomes +0.5;
                 // at 0° the sign of a value such as -0.5 sits in the minutes and seconds.
-                if ((double)(double)(__main_numdecdeg.Value) >= 0d) {
+                if ((double)__main_numdecdeg.Value >= 0d) {
                     value__main_dc = ("N6").ToLower(cul);
                     value__main_th = value__main_dc;
-                    value__main_d = value__main_d + (value__main_dc[0] != 'd' ? ((double)(double)(__main_numdecdeg.Value) + (double)(double)(__main_numdecmin.Value) / 60d + (double)(double)(__main_numdecsec.Value) / 3600d).ToString(
-                    value__main_th, cul) : ((int)((double)(double)(__main_numdecdeg.Value) + (double)(double)(__main_numdecmin.Value) / 60d + (double)(double)(__main_numdecsec.Value) / 3600d)).ToString(value__main_th, cul));
+                    value__main_d = value__main_d + (value__main_dc[0] != 'd' ? ((double)__main_numdecdeg.Value + (double)__main_numdecmin.Value / 60d + (double)__main_numdecsec.Value / 3600d).ToString(
+                    value__main_th, cul) : ((int)((double)__main_numdecdeg.Value + (double)__main_numdecmin.Value / 60d + (double)__main_numdecsec.Value / 3600d)).ToString(value__main_th, cul));
                 }
                 else {
                     value__main_a = ("N6").ToLower(cul);
@@ -39,8 +39,8 @@ namespace Dbasic {
                     // For a negative degree field the minutes and seconds are subtracted so they
                     // push the value further from zero: -5° 23' 28" gives -5 - 23/60 - 28/3600 =
                     // -5.391111.
-                    value__main_d = value__main_d + (value__main_a[0] != 'd' ? ((double)(double)(__main_numdecdeg.Value) - (double)(double)(__main_numdecmin.Value) / 60d - (double)(double)(__main_numdecsec.Value) / 3600d).ToString(
-                    value__main_th, cul) : ((int)((double)(double)(__main_numdecdeg.Value) - (double)(double)(__main_numdecmin.Value) / 60d - (double)(double)(__main_numdecsec.Value) / 3600d)).ToString(value__main_th, cul));
+                    value__main_d = value__main_d + (value__main_a[0] != 'd' ? ((double)__main_numdecdeg.Value - (double)__main_numdecmin.Value / 60d - (double)__main_numdecsec.Value / 3600d).ToString(
+                    value__main_th, cul) : ((int)((double)__main_numdecdeg.Value - (double)__main_numdecmin.Value / 60d - (double)__main_numdecsec.Value / 3600d)).ToString(value__main_th, cul));
                 }
                 __main_txtposition.Text = value__main_d;
                 // The entry panel is hidden once the position text holds the converted value.
@@ -219,7 +219,7 @@ namespace Dbasic {
                 }
                 else {
                     __main_imgpal.MyBitmap = Other.GetBitmapFromString(new Bitmap(
-                    (Image)__main_imgpalorig.MyBitmap));
+                    __main_imgpalorig.MyBitmap));
                 }
                 // Element 8 of the file data is the invert flag. When it is "true", the palette
                 // strip is flipped so it matches the inverted image.
@@ -231,7 +231,7 @@ namespace Dbasic {
                 __main_imgorig.MyBitmap = Other.GetBitmapFromString(var__main_dssfile);
                 // A copy of the original is drawn, so drawing onto it does not alter the bitmap
                 // held in the original image.
-                __main_frmimage.drawImage(__main_frmimage.graphics,Other.GetBitmapFromString(new Bitmap((Image)__main_imgorig.MyBitmap)),(int) (var__main_x1==""?0d:double.Parse(var__main_x1, cul)),(int) (var__main_y1==""?0d:double.Parse(var__main_y1, cul)),(int) (var__main_x2==""?0d:double.Parse(var__main_x2, cul)),(int) (var__main_y2==""?0d:double.Parse(var__main_y2, cul)));
+                __main_frmimage.drawImage(__main_frmimage.graphics,Other.GetBitmapFromString(new Bitmap(__main_imgorig.MyBitmap)),(int) (var__main_x1==""?0d:double.Parse(var__main_x1, cul)),(int) (var__main_y1==""?0d:double.Parse(var__main_y1, cul)),(int) (var__main_x2==""?0d:double.Parse(var__main_x2, cul)),(int) (var__main_y2==""?0d:double.Parse(var__main_y2, cul)));
                 value__main_v = ((string[])var__main_filedata)[1];
                 value__main_bv = value__main_v;
                 __main_imgbutthead.Text = (value__main_v == null ? "" : value__main_bv).ToUpper(cul) + " (" + var__main_zoom + "%)";
@@ -446,7 +446,7 @@ namespace Dbasic {
             string value__main_th = "";
             string retval__main_imgbuttofflineview_click;
             try{
-                if (((ListControl)__main_lstfiles).SelectedIndex < 0d){
+                if (__main_lstfiles.SelectedIndex < 0d){
                     retval__main_imgbuttofflineview_click = "";
                     return retval__main_imgbuttofflineview_click;
                 }
@@ -454,10 +454,10 @@ namespace Dbasic {
                 // Setting the flag to "true" means the field-of-view call made during drawing
                 // flips it to "false", so offline images start with no overlay.
                 var__main_scope = "true";
-                var__main_dssfile = __main_alfiles[(int)((double)(((ListControl)__main_lstfiles).SelectedIndex))].ToString();
+                var__main_dssfile = __main_alfiles[__main_lstfiles.SelectedIndex].ToString();
                 __main_getimagedata(var__main_dssfile);
                 var__main_banner = " *** " + var__main_img_data.Replace("\r\n", "  ") + ' ' + ' ' + ' ' + ' ';
-                var__main_dssfile = __main_alfiles[(int)((double)(((ListControl)__main_lstfiles).SelectedIndex))].ToString();
+                var__main_dssfile = __main_alfiles[__main_lstfiles.SelectedIndex].ToString();
                 var__main_zoom = var__main_minzoom;
                 __main_imgmag.MyBitmap =
                 Other.GetBitmapFromString("");
@@ -550,20 +550,19 @@ namespace Dbasic {
                 }
                 // The first ten palette entries are used by name. Later entries are mapped to a
                 // "colortables/<name>.bin" path.
-                if (((ListControl)__main_cmblut).SelectedIndex < 10d){
-                    var__main_lut = ((Object)__main_cmblut.Items[(int)((double)(((ListControl)__main_cmblut).SelectedIndex))]).ToString();
+                if (__main_cmblut.SelectedIndex < 10d){
+                    var__main_lut = __main_cmblut.Items[__main_cmblut.SelectedIndex].ToString();
                 }
                 else {
-                    var__main_lut = "colortables/" + ((Object)__main_cmblut.Items[(int)((double)(
-                    ((ListControl)__main_cmblut).SelectedIndex))]).ToString().ToLower(cul) + ".bin";
+                    var__main_lut = "colortables/" + __main_cmblut.Items[__main_cmblut.SelectedIndex].ToString().ToLower(cul) + ".bin";
                 }
-                var__main_scaling = ((Object)__main_cmbscaling.Items[(int)((double)(((ListControl)__main_cmbscaling).SelectedIndex))]).ToString();
+                var__main_scaling = __main_cmbscaling.Items[__main_cmbscaling.SelectedIndex].ToString();
                 if (__main_chkgrid.Checked){
                     value__main_ck = "&Grid=&Gridlabels=1";
                 }
                 // The cache file name encodes every query parameter, so a repeat of the same query
                 // finds the image already stored.
-                var__main_dssfile = string.Concat(new string[10] {b4pdir,"\\dss\\",__main_txtposition.Text,"-" , var__main_size,"-",var__main_scaling,"-",((Object)__main_cmblut.Items[(int)((double)(__main_cmblut.SelectedIndex))]).ToString(),
+                var__main_dssfile = string.Concat(new string[10] {b4pdir,"\\dss\\",__main_txtposition.Text,"-" , var__main_size,"-",var__main_scaling,"-",__main_cmblut.Items[__main_cmblut.SelectedIndex].ToString(),
                 "-" + var__main_rot + "-" + var__main_inv + (value__main_ck == "" ? "" : "-grid") + ".jpg"});
                 var__main_dssurl = string.Concat(new string[7] {"http://skyview.gsfc.nasa.gov/cgi-bin/runquery.pl?survey=DSS2IR&coordinates=J2000.0&Resolver=SIMBAD-NED&projection=Tan&Scaling=",var__main_scaling,"&sampler=NN&lut=",var__main_lut,"&size=",var__main_size,
                 "," + var__main_size + "&pixels=480&Rotation=" + var__main_rot + "&position=" + var__main_position + value__main_ck + var__main_invert});

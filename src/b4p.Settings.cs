@@ -157,13 +157,13 @@ namespace Dbasic
                     // this method, including lastview.ini, is then skipped.
                     var__main_line = ((System.IO.StreamReader )htStreams["_main_c1"]).ReadLine();
                     var__main_geo_lon = var__main_line == null ? "@eof@" : var__main_line;
-                    ((System.Windows.Forms.Control)__main_txtlong).Text = var__main_geo_lon;
+                    __main_txtlong.Text = var__main_geo_lon;
 					var__main_line = ((System.IO.StreamReader )htStreams["_main_c1"]).ReadLine();
 					var__main_geo_lat = var__main_line == null ? "@eof@" : var__main_line;
-					((System.Windows.Forms.Control)__main_txtlat).Text = var__main_geo_lat;
+					__main_txtlat.Text = var__main_geo_lat;
 					var__main_line = ((System.IO.StreamReader )htStreams["_main_c1"]).ReadLine();
 					var__main_zt = var__main_line == null ? "@eof@" : var__main_line;
-					((System.Windows.Forms.Control)__main_txtzt).Text = var__main_zt;
+					__main_txtzt.Text = var__main_zt;
 					// The DST line is parsed directly, so a null from ReadLine throws instead of
 					// becoming the sentinel.
 					__main_numdst.Value = (int)double.Parse(((System.IO.StreamReader )htStreams["_main_c1"]).ReadLine(), cul);
@@ -172,13 +172,13 @@ namespace Dbasic
 					var__main_lastcity = var__main_line == null ? "@eof@" : var__main_line;
 					var__main_line = ((System.IO.StreamReader )htStreams["_main_c1"]).ReadLine();
 					var__main_geo_alt = var__main_line == null ? "@eof@" : var__main_line;
-					((System.Windows.Forms.Control)__main_txtalt).Text = var__main_geo_alt;
+					__main_txtalt.Text = var__main_geo_alt;
 					var__main_line = ((System.IO.StreamReader )htStreams["_main_c1"]).ReadLine();
-					((System.Windows.Forms.Control)__main_txtfocalln).Text = var__main_line == null ? "@eof@" : var__main_line;
+					__main_txtfocalln.Text = var__main_line == null ? "@eof@" : var__main_line;
 					var__main_line = ((System.IO.StreamReader )htStreams["_main_c1"]).ReadLine();
-					((System.Windows.Forms.Control)__main_txtfocalep).Text = var__main_line == null ? "@eof@" : var__main_line;
+					__main_txtfocalep.Text = var__main_line == null ? "@eof@" : var__main_line;
 					var__main_line = ((System.IO.StreamReader )htStreams["_main_c1"]).ReadLine();
-					((System.Windows.Forms.Control)__main_txtafov).Text = var__main_line == null ? "@eof@" : var__main_line;
+					__main_txtafov.Text = var__main_line == null ? "@eof@" : var__main_line;
 					if (htStreams.Contains("_main_c1")) { ((Dbasic.IStream)htStreams["_main_c1"]).Close();
 				htStreams.Remove("_main_c1");
 				System.GC.Collect(); }
@@ -190,11 +190,11 @@ namespace Dbasic
 					var__main_geo_lat = "50";
 					var__main_geo_alt = "50";
 					var__main_zt = __main_gettimezone();
-					((System.Windows.Forms.Control)__main_txtzt).Text = var__main_zt;
+					__main_txtzt.Text = var__main_zt;
 					var__main_lastcity = "0";
-					((System.Windows.Forms.Control)__main_txtfocalln).Text = "1250";
-					((System.Windows.Forms.Control)__main_txtfocalep).Text = "14";
-					((System.Windows.Forms.Control)__main_txtafov).Text = "65";
+					__main_txtfocalln.Text = "1250";
+					__main_txtfocalep.Text = "14";
+					__main_txtafov.Text = "65";
 				}
 				// gl and gb, the place in radians, follow from either branch.
 				var__main_gl = ((var__main_geo_lon == "" ? 0 : double.Parse(var__main_geo_lon, cul)) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul);
@@ -232,12 +232,12 @@ namespace Dbasic
 			string var__main_group;
 			try {
 				var__main_rw = __main_tblobj.CurrentCell.RowNumber.ToString(cul);
-				((System.Windows.Forms.Control)__main_txtposition).Text = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[2].MappingName, (var__main_rw == "" ? 0 : int.Parse(var__main_rw)), true);
+				__main_txtposition.Text = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[2].MappingName, (var__main_rw == "" ? 0 : int.Parse(var__main_rw)), true);
 				// Text from the first "|" onward is dropped from the position cell. Without a "|"
 				// the cell is kept whole.
-				var__main_pos = ((System.Windows.Forms.Control)__main_txtposition).Text.IndexOf("|", 0).ToString(cul);
+				var__main_pos = __main_txtposition.Text.IndexOf("|", 0).ToString(cul);
 				if ((var__main_pos == "" ? 0 : double.Parse(var__main_pos, cul)) > -1) {
-					((System.Windows.Forms.Control)__main_txtposition).Text = Other.SubString(((System.Windows.Forms.Control)__main_txtposition).Text, 0, (var__main_pos == "" ? 0 : int.Parse(var__main_pos)));
+					__main_txtposition.Text = Other.SubString(__main_txtposition.Text, 0, (var__main_pos == "" ? 0 : int.Parse(var__main_pos)));
 				}
 
 				// Columns 0 and 1 must hold doubles, or the cast throws. They are multiplied by
@@ -359,9 +359,9 @@ namespace Dbasic
 		private string __main_imgbuttscopeok_click()
 		{
 			try {
-				var__main_focal_ln = ((System.Windows.Forms.Control)__main_txtfocalln).Text;
-				var__main_focal_ep = ((System.Windows.Forms.Control)__main_txtfocalep).Text;
-				var__main_ep_afov = ((System.Windows.Forms.Control)__main_txtafov).Text;
+				var__main_focal_ln = __main_txtfocalln.Text;
+				var__main_focal_ep = __main_txtfocalep.Text;
+				var__main_ep_afov = __main_txtafov.Text;
 				// True field is apparent field divided by magnification. With the defaults,
 				// 1250/14 gives about 89.3x, and 65/89.3 gives about 0.728.
 				var__main_ep_tfov = ((var__main_ep_afov == "" ? 0 : double.Parse(var__main_ep_afov, cul)) / ((var__main_focal_ln == "" ? 0 : double.Parse(var__main_focal_ln, cul)) / (var__main_focal_ep == "" ? 0 : double.Parse(var__main_focal_ep, cul)))).ToString(cul);
@@ -393,7 +393,7 @@ namespace Dbasic
 				// The field is shown in whole units, so 0.728 converted to minutes is 43.68 and
 				// displays as 44.
 				__main_numfov.Value = (int)System.Math.Round(var__main_ep_tfov == "" ? 0 : double.Parse(var__main_ep_tfov, cul), 0);
-				((System.Windows.Forms.Control)__main_panscope).Visible = false;
+				__main_panscope.Visible = false;
 				var__main_scope = "false";
 				return "";
 			}
@@ -406,7 +406,7 @@ namespace Dbasic
 		private string __main_imgbutteqtcancel_click()
 		{
 			try {
-				((System.Windows.Forms.Control)__main_panradec).Visible = false;
+				__main_panradec.Visible = false;
 				return "";
 			}
 			catch(Exception ex) {

@@ -8,12 +8,6 @@ namespace Dbasic
 		string __main_degreede(string var__main_x)
 		{
 			try {
-				string a = "";
-				string b = "";
-				string c = "";
-				string d = "";
-				string e = "";
-				string g = "";
 				string i = "";
 				string m = "";
 				string o = "";
@@ -25,9 +19,9 @@ namespace Dbasic
 				// The parts are built from the absolute value and the sign is added separately, so
 				// -0.5 keeps its sign as -00°29'59". An empty x counts as 0 and gives +00°00'00".
 				if ((var__main_x == "" ? 0 : Double.Parse(var__main_x, cul)) >= 0)
-					return ("+" + (((a = "D2".ToLower(cul))[0] == 'd') ? ((int)(m == "" ? 0 : Double.Parse(m, cul))).ToString(a, cul) : (m == "" ? 0 : Double.Parse(m, cul)).ToString(a, cul)) + "\x00b0" + (((e = "D2".ToLower(cul))[0] == 'd') ? ((int)(i == "" ? 0 : Double.Parse(i, cul))).ToString(e, cul) : (i == "" ? 0 : Double.Parse(i, cul)).ToString(e, cul)) + "'" + (((c = "D2".ToLower(cul))[0] == 'd') ? ((int)(o == "" ? 0 : Double.Parse(o, cul))).ToString(c, cul) : (o == "" ? 0 : Double.Parse(o, cul)).ToString(c, cul)) + "\"");
+					return ("+" + ((int)(m == "" ? 0 : Double.Parse(m, cul))).ToString("d2", cul) + "\x00b0" + ((int)(i == "" ? 0 : Double.Parse(i, cul))).ToString("d2", cul) + "'" + ((int)(o == "" ? 0 : Double.Parse(o, cul))).ToString("d2", cul) + "\"");
 				m = Math.Abs((m == "" ? 0 : Double.Parse(m, cul))).ToString(cul);
-				return ("-" + (((b = "D2".ToLower(cul))[0] == 'd') ? ((int)(m == "" ? 0 : Double.Parse(m, cul))).ToString(b, cul) : (m == "" ? 0 : Double.Parse(m, cul)).ToString(b, cul)) + "\x00b0" + (((g = "D2".ToLower(cul))[0] == 'd') ? ((int)(i == "" ? 0 : Double.Parse(i, cul))).ToString(g, cul) : (i == "" ? 0 : Double.Parse(i, cul)).ToString(g, cul)) + "'" + (((d = "D2".ToLower(cul))[0] == 'd') ? ((int)(o == "" ? 0 : Double.Parse(o, cul))).ToString(d, cul) : (o == "" ? 0 : Double.Parse(o, cul)).ToString(d, cul)) + "\"");
+				return ("-" + ((int)(m == "" ? 0 : Double.Parse(m, cul))).ToString("d2", cul) + "\x00b0" + ((int)(i == "" ? 0 : Double.Parse(i, cul))).ToString("d2", cul) + "'" + ((int)(o == "" ? 0 : Double.Parse(o, cul))).ToString("d2", cul) + "\"");
 			}
 			catch(Exception ex) {
 				ShowError(ex, "__main_degreede");
@@ -101,20 +95,17 @@ namespace Dbasic
 		string __main_degreera(string var__main_x)
 		{
 			try {
-				string a = "";
 				string b = "";
 				string c = "";
 				string d = "";
-				string e = "";
 				string g = "";
-				string i = "";
 				// Degrees become hours at 15 per hour. For example, 180 gives 12h00m00s and 37.5
 				// gives 02h29m59s.
 				c = ((var__main_x == "" ? 0 : Double.Parse(var__main_x, cul)) / 15).ToString(cul);
 				b = Math.Floor((c == "" ? 0 : Double.Parse(c, cul))).ToString(cul);
 				d = (((c == "" ? 0 : Double.Parse(c, cul)) - (b == "" ? 0 : Double.Parse(b, cul))) * 59.9999).ToString(cul);
 				g = (((d == "" ? 0 : Double.Parse(d, cul)) - Math.Floor((d == "" ? 0 : Double.Parse(d, cul)))) * 59.9999).ToString(cul);
-				return ((((i = "D2".ToLower(cul))[0] == 'd') ? ((int)(b == "" ? 0 : Double.Parse(b, cul))).ToString(i, cul) : (b == "" ? 0 : Double.Parse(b, cul)).ToString(i, cul)) + "h" + (((a = "D2".ToLower(cul))[0] == 'd') ? ((int)(d == "" ? 0 : Double.Parse(d, cul))).ToString(a, cul) : (d == "" ? 0 : Double.Parse(d, cul)).ToString(a, cul)) + "m" + (((e = "D2".ToLower(cul))[0] == 'd') ? ((int)(g == "" ? 0 : Double.Parse(g, cul))).ToString(e, cul) : (g == "" ? 0 : Double.Parse(g, cul)).ToString(e, cul)) + "s");
+				return (((int)(b == "" ? 0 : Double.Parse(b, cul))).ToString("d2", cul) + "h" + ((int)(d == "" ? 0 : Double.Parse(d, cul))).ToString("d2", cul) + "m" + ((int)(g == "" ? 0 : Double.Parse(g, cul))).ToString("d2", cul) + "s");
 			}
 			catch(Exception ex) {
 				ShowError(ex, "__main_degreera");
@@ -125,7 +116,6 @@ namespace Dbasic
 		{
 			try {
 				string a = "";
-				string b = "";
 				__main_panmag.Visible = false;
 				var__main_zoom = ((var__main_zoom == "" ? 0 : Double.Parse(var__main_zoom, cul)) + (var__main_z == "" ? 0 : Double.Parse(var__main_z, cul))).ToString(cul);
 				// The minimum is checked before the maximum, so if minzoom were above 500, 500
@@ -139,7 +129,7 @@ namespace Dbasic
 				// 120.
 				a = (120 / (var__main_fg == "" ? 0 : Double.Parse(var__main_fg, cul)) * ((var__main_zoom == "" ? 0 : Double.Parse(var__main_zoom, cul)) - (var__main_minzoom == "" ? 0 : Double.Parse(var__main_minzoom, cul))) / 50).ToString(cul);
 				__main_frmimage.drawImage(__main_frmimage.graphics, Other.GetBitmapFromString(new System.Drawing.Bitmap(__main_imgorig.MyBitmap)), (int)((var__main_x1 == "" ? 0 : Double.Parse(var__main_x1, cul)) - (a == "" ? 0 : Double.Parse(a, cul))), (int)((var__main_y1 == "" ? 0 : Double.Parse(var__main_y1, cul)) - (a == "" ? 0 : Double.Parse(a, cul))), (int)((var__main_x2 == "" ? 0 : Double.Parse(var__main_x2, cul)) + (a == "" ? 0 : Double.Parse(a, cul))), (int)((var__main_y2 == "" ? 0 : Double.Parse(var__main_y2, cul)) + (a == "" ? 0 : Double.Parse(a, cul))));
-				__main_imgbutthead.Text = (((b = ((string[]) var__main_filedata)[1]) == null) ? "" : b).ToUpper(cul) + " (" + var__main_zoom + "%)";
+				__main_imgbutthead.Text = (((string[]) var__main_filedata)[1] ?? "").ToUpper(cul) + " (" + var__main_zoom + "%)";
 				return "";
 			}
 			catch(Exception ex) {
@@ -175,24 +165,7 @@ namespace Dbasic
 			int _lc = 0;
 			try {
 				string a = "";
-				string b = "";
-				string c = "";
-				string d = "";
-				string e = "";
-				string g = "";
-				string i = "";
-				string m = "";
-				string o = "";
-				string r = "";
-				string s = "";
-				string t = "";
-				string u = "";
-				string v = "";
-				string w = "";
-				string x = "";
-				string y = "";
 				string z = "";
-				string aa = "";
 				a = var__main_x.ToLower(cul);
 				// The name is lowercased first so ".JPG" also matches. Every ".jpg" in the name is
 				// replaced, not only the last one.
@@ -204,7 +177,7 @@ namespace Dbasic
 				// Only the first line is read. Fields 0 to 8 are used, so a line with fewer than
 				// nine comma-separated fields, or an empty file (read as "@eof@"), throws and ends
 				// up at the index message.
-				var__main_filedata = (((g = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine()) == null) ? "@eof@" : g).Split((",").ToCharArray());
+				var__main_filedata = (((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine() ?? "@eof@").Split((",").ToCharArray());
 				// The reader is closed and removed from htStreams right after the single read,
 				// before any field is parsed.
 				if (htStreams.Contains("_main_c1")) {
@@ -212,31 +185,31 @@ namespace Dbasic
 					htStreams.Remove("_main_c1");
 					System.GC.Collect();
 				}
-				var__main_num_ra = (((e = ((string[]) var__main_filedata)[2]) == null) ? "" : e);
-				var__main_num_de = (((d = ((string[]) var__main_filedata)[3]) == null) ? "" : d);
+				var__main_num_ra = (((string[]) var__main_filedata)[2] ?? "");
+				var__main_num_de = (((string[]) var__main_filedata)[3] ?? "");
 				__main_decra2numval(var__main_num_ra);
 				__main_decde2numval(var__main_num_de);
-				var__main_size = (((c = ((string[]) var__main_filedata)[4]) == null) ? "" : c);
-				var__main_palette = ("pal\u005c" + (((b = ((string[]) var__main_filedata)[6]) == null) ? "" : b) + ".gif");
+				var__main_size = (((string[]) var__main_filedata)[4] ?? "");
+				var__main_palette = ("pal\u005c" + (((string[]) var__main_filedata)[6] ?? "") + ".gif");
 				__main_imgpalorig.MyBitmap = Other.GetBitmapFromString(var__main_palette);
 				// The flag is compared case-insensitively, so "True" also flips the palette.
-				if ((((i = ((string[]) var__main_filedata)[8]) == null) ? "" : i).ToLower(cul) == "true")
+				if ((((string[]) var__main_filedata)[8] ?? "").ToLower(cul) == "true")
 					__main_imgpalorig.MyBitmap = Other.GetBitmapFromString(__main_drp.FlipVertical(__main_imgpalorig.MyBitmap));
 				__main_imgpal.MyBitmap = Other.GetBitmapFromString(new System.Drawing.Bitmap(__main_imgpalorig.MyBitmap));
-				__main_imgpalinfo.MyBitmap = Other.GetBitmapFromString("pal\u005c" + (((v = ((string[]) var__main_filedata)[6]) == null) ? "" : v) + ".gif");
-				if ((((w = ((string[]) var__main_filedata)[8]) == null) ? "" : w).ToLower(cul) == "true")
+				__main_imgpalinfo.MyBitmap = Other.GetBitmapFromString("pal\u005c" + (((string[]) var__main_filedata)[6] ?? "") + ".gif");
+				if ((((string[]) var__main_filedata)[8] ?? "").ToLower(cul) == "true")
 					__main_imgpalinfo.MyBitmap = Other.GetBitmapFromString(__main_drp.FlipVertical(__main_imgpalinfo.MyBitmap));
-				var__main_img_data = ("File Size: " + ((((t = ((string[]) var__main_filedata)[0]) == null) ? "" : t) + " KB\r\n"));
-				var__main_img_data = (var__main_img_data + ((((u = ((string[]) var__main_filedata)[1]) == null) ? "" : u).ToUpper(cul) + "\r\n"));
-				var__main_img_data = (var__main_img_data + ("RA: " + (__main_degreera((((r = ((string[]) var__main_filedata)[2]) == null) ? "" : r)) + "\r\n")));
-				var__main_img_data = (var__main_img_data + ("Dec: " + (__main_degreede((((s = ((string[]) var__main_filedata)[3]) == null) ? "" : s)) + "\r\n")));
-				var__main_img_data = (var__main_img_data + ("FOV: " + ((((m = ((string[]) var__main_filedata)[4]) == null) ? "" : m) + "\x00b0") + "\r\n"));
+				var__main_img_data = ("File Size: " + ((((string[]) var__main_filedata)[0] ?? "") + " KB\r\n"));
+				var__main_img_data = (var__main_img_data + ((((string[]) var__main_filedata)[1] ?? "").ToUpper(cul) + "\r\n"));
+				var__main_img_data = (var__main_img_data + ("RA: " + (__main_degreera((((string[]) var__main_filedata)[2] ?? "")) + "\r\n")));
+				var__main_img_data = (var__main_img_data + ("Dec: " + (__main_degreede((((string[]) var__main_filedata)[3] ?? "")) + "\r\n")));
+				var__main_img_data = (var__main_img_data + ("FOV: " + ((((string[]) var__main_filedata)[4] ?? "") + "\x00b0") + "\r\n"));
 				// Field 4 is the field of view in degrees, spread over 480 pixels. FOV 0.5 gives
 				// 0.5 / 480 × 3600 = 3.75, shown with "n1" as 3.8"/pixel.
-				var__main_img_data = (var__main_img_data + ("Res: " + ((((o = "N1".ToLower(cul))[0] == 'd') ? ((int)((((z = ((string[]) var__main_filedata)[4]) == null) ? 0 : Double.Parse(z == "" ? "0" : z, cul)) / 480 * 3600)).ToString(o, cul) : ((((z = ((string[]) var__main_filedata)[4]) == null) ? 0 : Double.Parse(z == "" ? "0" : z, cul)) / 480 * 3600).ToString(o, cul)) + "\"") + "/pixel\r\n"));
-				var__main_img_data = (var__main_img_data + ("Scaling: " + ((((x = ((string[]) var__main_filedata)[5]) == null) ? "" : x) + "\r\n")));
-				var__main_img_data = (var__main_img_data + ("Rotation: " + ((((y = ((string[]) var__main_filedata)[7]) == null) ? "" : y) + "\x00b0") + "\r\n"));
-				var__main_img_data = (var__main_img_data + ("Inverted: " + ((((aa = ((string[]) var__main_filedata)[8]) == null) ? "" : aa) + "\r\n\r\n")));
+				var__main_img_data = (var__main_img_data + ("Res: " + (((((z = ((string[]) var__main_filedata)[4]) == null) ? 0 : Double.Parse(z == "" ? "0" : z, cul)) / 480 * 3600).ToString("n1", cul) + "\"") + "/pixel\r\n"));
+				var__main_img_data = (var__main_img_data + ("Scaling: " + ((((string[]) var__main_filedata)[5] ?? "") + "\r\n")));
+				var__main_img_data = (var__main_img_data + ("Rotation: " + ((((string[]) var__main_filedata)[7] ?? "") + "\x00b0") + "\r\n"));
+				var__main_img_data = (var__main_img_data + ("Inverted: " + ((((string[]) var__main_filedata)[8] ?? "") + "\r\n\r\n")));
 				return "";
 			}
 			catch(Exception ex) {
@@ -268,15 +241,13 @@ namespace Dbasic
 		string __main_hours2hhmm(string var__main_x)
 		{
 			try {
-				string a = "";
 				string b = "";
-				string c = "";
 				string d = "";
 				b = Math.Floor((var__main_x == "" ? 0 : Double.Parse(var__main_x, cul))).ToString(cul);
 				// The fraction is rounded to 0.01 hour before scaling by 59.99, so 1.00 gives 59
 				// and never 60. For example, 2.999 gives "02:59" and 1.5 gives "01:29".
 				d = (Math.Round(((var__main_x == "" ? 0 : Double.Parse(var__main_x, cul)) - (b == "" ? 0 : Double.Parse(b, cul))), 2) * 59.99).ToString(cul);
-				return ((((a = "D2".ToLower(cul))[0] == 'd') ? ((int)(b == "" ? 0 : Double.Parse(b, cul))).ToString(a, cul) : (b == "" ? 0 : Double.Parse(b, cul)).ToString(a, cul)) + ":" + (((c = "D2".ToLower(cul))[0] == 'd') ? ((int)(d == "" ? 0 : Double.Parse(d, cul))).ToString(c, cul) : (d == "" ? 0 : Double.Parse(d, cul)).ToString(c, cul)));
+				return (((int)(b == "" ? 0 : Double.Parse(b, cul))).ToString("d2", cul) + ":" + ((int)(d == "" ? 0 : Double.Parse(d, cul))).ToString("d2", cul));
 			}
 			catch(Exception ex) {
 				ShowError(ex, "__main_hours2hhmm");
@@ -297,13 +268,12 @@ namespace Dbasic
 		string __main_imgbuttflipv_click()
 		{
 			try {
-				string a = "";
 				__main_imgorig.MyBitmap = Other.GetBitmapFromString(__main_dr.FlipVertical(__main_imgorig.MyBitmap));
 				__main_frmimage.drawImage(__main_frmimage.graphics, Other.GetBitmapFromString(new System.Drawing.Bitmap(__main_imgorig.MyBitmap)), (int)(var__main_x1 == "" ? 0 : Double.Parse(var__main_x1, cul)), (int)(var__main_y1 == "" ? 0 : Double.Parse(var__main_y1, cul)), (int)(var__main_x2 == "" ? 0 : Double.Parse(var__main_x2, cul)), (int)(var__main_y2 == "" ? 0 : Double.Parse(var__main_y2, cul)));
 				// The redraw uses the unexpanded rectangle, so zoom goes back to minzoom to match
 				// what is shown.
 				var__main_zoom = var__main_minzoom;
-				__main_imgbutthead.Text = (((a = ((string[]) var__main_filedata)[1]) == null) ? "" : a).ToUpper(cul) + " (" + var__main_zoom + "%)";
+				__main_imgbutthead.Text = (((string[]) var__main_filedata)[1] ?? "").ToUpper(cul) + " (" + var__main_zoom + "%)";
 				return "";
 			}
 			catch(Exception ex) {

@@ -12,8 +12,6 @@ public partial class b4p
 	{
 		string _ret;
 		string res = "";
-		string cor = "";
-		string tmp = "";
 		try
 		{
 			// RA and Dec are divided by rad before the position routines run. Every angle shown
@@ -27,27 +25,10 @@ public partial class b4p
 			// coordinate calls that follow.
 			__main_juliandate(System.DateTime.Now.Ticks.ToString(cul));
 			__main_azimuth(var__main_raz, var__main_dez);
-			string azimuth;
-			// The format string is "N1", which does not start with 'd', so the else branch runs
-			// and gives one decimal.
-			if ((tmp = "N1".ToLower(cul))[0] == 'd')
-			{
-				azimuth = ((int)((( var__main_az=="" ? 0 : Double.Parse(var__main_az, cul))) * ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul)))).ToString(tmp, cul);
-			}
-			else
-			{
-				azimuth = ((( var__main_az=="" ? 0 : Double.Parse(var__main_az, cul))) * ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul))).ToString(tmp, cul);
-			}
+			// Azimuth and altitude are shown in degrees with one decimal.
+			string azimuth = ((( var__main_az=="" ? 0 : Double.Parse(var__main_az, cul))) * ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul))).ToString("n1", cul);
 			res += "Azimuth: " + azimuth + ("°") + ("\r\n");
-			string altitude;
-			if ((cor = "N1".ToLower(cul))[0] == 'd')
-			{
-				altitude = ((int)((( var__main_ho=="" ? 0 : Double.Parse(var__main_ho, cul))) * ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul)))).ToString(cor, cul);
-			}
-			else
-			{
-				altitude = ((( var__main_ho=="" ? 0 : Double.Parse(var__main_ho, cul))) * ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul))).ToString(cor, cul);
-			}
+			string altitude = ((( var__main_ho=="" ? 0 : Double.Parse(var__main_ho, cul))) * ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul))).ToString("n1", cul);
 			res += "Altitude: " + altitude + ("°") + ("\r\n");
 			res += "PA: " + (Math.Round((Double.Parse(__main_parallacticangle(var__main_raz, var__main_dez), cul)) * ( var__main_rad=="" ? 0 : Double.Parse(var__main_rad, cul)), 1)).ToString(cul) + ("°") + ("\r\n");
 			// Hour angle is sidereal time minus RA, passed through pai, then divided by 15 to turn
@@ -531,7 +512,6 @@ public partial class b4p
 	private string __main_imgbuttrot_click()
 	{
 		string _ret;
-		string opt = "";
 		try
 		{
 			// Rotation cycles 0, 90, 180, 270 and wraps, e.g. 270 + 90 gives 0.
@@ -542,8 +522,7 @@ public partial class b4p
 			// After rotation the zoom resets to the minimum and the header is rebuilt; a null
 			// header field is shown as empty.
 			var__main_zoom = var__main_minzoom;
-			opt = ((String[])var__main_filedata)[1];
-			__main_imgbutthead.Text = (opt == null ? "" : opt).ToUpper(cul) + " (" + var__main_zoom + "%)";
+			__main_imgbutthead.Text = (((String[])var__main_filedata)[1] ?? "").ToUpper(cul) + " (" + var__main_zoom + "%)";
 			_ret = ("");
 		}
 		catch (Exception __ex)

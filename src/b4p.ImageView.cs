@@ -7,40 +7,27 @@ using System.Drawing;
 namespace Dbasic {
     public partial class b4p {
         private string __main_imgbuttrdok_click(){
-            string value__main_th = "";
-            string value__main_dc = "";
-            string value__main_a = "";
             string value__main_d = "";
             string retval__main_imgbuttrdok_click;
             try{
-                value__main_a = ("N6").ToLower(cul);
-                value__main_th = value__main_a;
                 // Right ascension is entered as hours, minutes and seconds and converted to
                 // degrees by multiplying by 15, e.g. 5h 35m 17s gives (5 + 35/60 + 17/3600) * 15 =
-                // 83.820833. The format string always starts with 'n', so the integer-truncating
-                // branch is never taken and the value keeps six decimals.
-                value__main_d = value__main_a[0] != 'd' ? ((((double)__main_numradeg.Value + (double)__main_numramin.Value / 60d + (double)(
-                __main_numrasec.Value) / 3600d) * 15d).ToString(value__main_th, cul)) : ((int)(((double)__main_numradeg.Value + (double)__main_numramin.Value / 60d + (double)(
-                __main_numrasec.Value) / 3600d) * 15d)).ToString(value__main_th, cul);
+                // 83.820833, kept to six decimals.
+                value__main_d = (((double)__main_numradeg.Value + (double)__main_numramin.Value / 60d + (double)
+                __main_numrasec.Value / 3600d) * 15d).ToString("n6", cul);
                 // The query position is "RA,Dec" in decimal degrees, so the comma must separate
                 // the two parts before the declination is appended.
                 value__main_d = value__main_d + ',';
                 // A degree value of 0 or more takes the additive branch, so 0° 30' becomes +0.5;
                 // at 0° the sign of a value such as -0.5 sits in the minutes and seconds.
                 if ((double)__main_numdecdeg.Value >= 0d) {
-                    value__main_dc = ("N6").ToLower(cul);
-                    value__main_th = value__main_dc;
-                    value__main_d = value__main_d + (value__main_dc[0] != 'd' ? ((double)__main_numdecdeg.Value + (double)__main_numdecmin.Value / 60d + (double)__main_numdecsec.Value / 3600d).ToString(
-                    value__main_th, cul) : ((int)((double)__main_numdecdeg.Value + (double)__main_numdecmin.Value / 60d + (double)__main_numdecsec.Value / 3600d)).ToString(value__main_th, cul));
+                    value__main_d = value__main_d + ((double)__main_numdecdeg.Value + (double)__main_numdecmin.Value / 60d + (double)__main_numdecsec.Value / 3600d).ToString("n6", cul);
                 }
                 else {
-                    value__main_a = ("N6").ToLower(cul);
-                    value__main_th = value__main_a;
                     // For a negative degree field the minutes and seconds are subtracted so they
                     // push the value further from zero: -5° 23' 28" gives -5 - 23/60 - 28/3600 =
                     // -5.391111.
-                    value__main_d = value__main_d + (value__main_a[0] != 'd' ? ((double)__main_numdecdeg.Value - (double)__main_numdecmin.Value / 60d - (double)__main_numdecsec.Value / 3600d).ToString(
-                    value__main_th, cul) : ((int)((double)__main_numdecdeg.Value - (double)__main_numdecmin.Value / 60d - (double)__main_numdecsec.Value / 3600d)).ToString(value__main_th, cul));
+                    value__main_d = value__main_d + ((double)__main_numdecdeg.Value - (double)__main_numdecmin.Value / 60d - (double)__main_numdecsec.Value / 3600d).ToString("n6", cul);
                 }
                 __main_txtposition.Text = value__main_d;
                 // The entry panel is hidden once the position text holds the converted value.
@@ -204,8 +191,6 @@ namespace Dbasic {
             return retval__main_hrs;
         }
         private string __main_imgbuttreset_click(){
-            string value__main_v = "";
-            string value__main_bv = "";
             string retval__main_imgbuttreset_click;
             try{
                 var__main_zoom = var__main_minzoom;
@@ -223,18 +208,14 @@ namespace Dbasic {
                 }
                 // Element 8 of the file data is the invert flag. When it is "true", the palette
                 // strip is flipped so it matches the inverted image.
-                value__main_bv = ((string[])var__main_filedata)[8];
-                value__main_v = value__main_bv;
-                if ((value__main_bv == null ? "" : value__main_v).ToLower(cul) == "true"){
+                if ((((string[])var__main_filedata)[8] ?? "").ToLower(cul) == "true"){
                     __main_imgpal.MyBitmap = Other.GetBitmapFromString(__main_drp.FlipVertical(__main_imgpal.MyBitmap));
                 }
                 __main_imgorig.MyBitmap = Other.GetBitmapFromString(var__main_dssfile);
                 // A copy of the original is drawn, so drawing onto it does not alter the bitmap
                 // held in the original image.
                 __main_frmimage.drawImage(__main_frmimage.graphics,Other.GetBitmapFromString(new Bitmap(__main_imgorig.MyBitmap)),(int) (var__main_x1==""?0d:double.Parse(var__main_x1, cul)),(int) (var__main_y1==""?0d:double.Parse(var__main_y1, cul)),(int) (var__main_x2==""?0d:double.Parse(var__main_x2, cul)),(int) (var__main_y2==""?0d:double.Parse(var__main_y2, cul)));
-                value__main_v = ((string[])var__main_filedata)[1];
-                value__main_bv = value__main_v;
-                __main_imgbutthead.Text = (value__main_v == null ? "" : value__main_bv).ToUpper(cul) + " (" + var__main_zoom + "%)";
+                __main_imgbutthead.Text = (((string[])var__main_filedata)[1] ?? "").ToUpper(cul) + " (" + var__main_zoom + "%)";
                 retval__main_imgbuttreset_click = "";
             }
             catch(Exception ex){
@@ -443,7 +424,6 @@ namespace Dbasic {
             return retval__main_imgbuttfov_click;
         }
         private string __main_imgbuttofflineview_click(){
-            string value__main_th = "";
             string retval__main_imgbuttofflineview_click;
             try{
                 if (__main_lstfiles.SelectedIndex < 0d){
@@ -461,9 +441,7 @@ namespace Dbasic {
                 var__main_zoom = var__main_minzoom;
                 __main_imgmag.MyBitmap =
                 Other.GetBitmapFromString("");
-                value__main_th = ((string[])var__main_filedata)[1];
-                __main_imgbutthead.Text = (value__main_th == null ? "" 
-                : value__main_th).ToUpper(cul) + " (" + var__main_zoom + "%)";
+                __main_imgbutthead.Text = (((string[])var__main_filedata)[1] ?? "").ToUpper(cul) + " (" + var__main_zoom + "%)";
                 __main_drawdssimage();
                 __main_frmimage.show();
                 // The banner timer resumes only if the banner label is visible.
@@ -521,8 +499,6 @@ namespace Dbasic {
             return retval__main_imgbuttinfo_click;
         }
         private string __main_buildurl(){
-            string value__main_s = "";
-            string value__main_f = "";
             string value__main_ck = "";
             string retval__main_buildurl;
             try{
@@ -532,12 +508,10 @@ namespace Dbasic {
                     // The field size is always sent in degrees: arcminutes are divided by 60 and
                     // arcseconds by 3600, and both are kept to 4 decimals. For example, 30'
                     // becomes 0.5000.
-                    var__main_size = ((var__main_size==""?0d:double.Parse(var__main_size, cul)) / 60d).ToString((value__main_s = ("N4").ToLower(cul)),
-                    cul);
+                    var__main_size = ((var__main_size==""?0d:double.Parse(var__main_size, cul)) / 60d).ToString("n4", cul);
                 }
                 if (__main_radsec.Checked){
-                    var__main_size = ((var__main_size==""?0d:double.Parse(var__main_size, cul)) / 3600d).ToString((value__main_f = ("N4").ToLower(cul)),
-                    cul);
+                    var__main_size = ((var__main_size==""?0d:double.Parse(var__main_size, cul)) / 3600d).ToString("n4", cul);
                 }
                 var__main_rot = __main_numrotation.Value.ToString(cul);
                 if (__main_chkinvert.Checked){

@@ -215,7 +215,7 @@ namespace Dbasic
 			catch(Exception ex) {
 				if (_lc > 0) {
 					lastError = ex;
-					((int) System.Windows.Forms.MessageBox.Show("Index file corrupt or not found.", " DSS Image", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
+					System.Windows.Forms.MessageBox.Show("Index file corrupt or not found.", " DSS Image", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 					return "";
 				}
 				else {

@@ -123,8 +123,8 @@ namespace Dbasic {
                 }
                 __main_timerbanner.Enabled = false;
                 var__main_banner = "";
-                ((int)MessageBox.Show("No image available. Please confirm object name or coordinates.",
-                " Chosa Image", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1)).ToString(cul);
+                MessageBox.Show("No image available. Please confirm object name or coordinates.",
+                " Chosa Image", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 // A failed load leaves a downloaded file that is not a valid image, so it is
                 // deleted to keep it from being offered again.
                 File.Delete(Path.Combine(b4pdir, var__main_dssfile));
@@ -396,8 +396,8 @@ namespace Dbasic {
                     // If the telescope field is wider than the image field it would not fit, so
                     // the flag is reset and nothing is drawn.
                     if ((var__main_scope_fov==""?0d:double.Parse(var__main_scope_fov, cul)) > (var__main_size==""?0d:double.Parse(var__main_size, cul))){
-                        ((int)MessageBox.Show("This field of view is within the telescope's field.",
-                        " Chosa", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1)).ToString(cul);
+                        MessageBox.Show("This field of view is within the telescope's field.",
+                        " Chosa", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
                         var__main_scope = "false";
                         retval__main_imgbuttfov_click = "";
                         return retval__main_imgbuttfov_click;

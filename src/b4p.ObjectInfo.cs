@@ -20,9 +20,9 @@ try{
            // The loupe is used only at var__main_minzoom. Answering No returns with both zoom and
            // loupe unchanged.
            if (!CompareEqual(var__main_zoom, var__main_minzoom)) {
-              // The dialog result is compared as text, so only an explicit No cancels.
+              // Only an explicit No cancels.
               if ((MessageBox.Show("The loupe works with " + var__main_minzoom + "% zoom factor only. Reset?", " Chosa", 
-              MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString(cul) == System.Windows.Forms.DialogResult.No.ToString(cul))) {
+              MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)) {
                  return "";
               }
               // var__main_zoom is set before __main_zoompicture runs, and the loupe is toggled

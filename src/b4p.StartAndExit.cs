@@ -50,8 +50,7 @@ namespace Dbasic
           GC.Collect();
         }
         var__main_i = ((int)MessageBox.Show("Save list of last downloaded object images?", (" Confirmation"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul);
-        // 6 is DialogResult.Yes.
-        if(var__main_i == "6")
+        if(var__main_i == ((int)DialogResult.Yes).ToString(cul))
         {
           htStreams.Add("_main_p1", new CStreamWriter(Path.Combine(b4pdir, "lastview.ini"), false, System.Text.Encoding.UTF8));
           var__main_i = "0";
@@ -220,8 +219,8 @@ namespace Dbasic
       try
       {
         var__main_answer = ((int)MessageBox.Show("Sure to close Chosa?", (" Confirmation"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul);
-        // 7 is DialogResult.No. cancelClose keeps the form open and nothing is saved.
-        if(var__main_answer == "7")
+        // On No, cancelClose keeps the form open and nothing is saved.
+        if(var__main_answer == ((int)DialogResult.No).ToString(cul))
         {
           __main_frmmain.cancelClose = true;
           __main_ret = "";

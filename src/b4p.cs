@@ -579,7 +579,7 @@ namespace Dbasic
 				if (__main_txtposition.Text == "")//control text is nullstring
 				{
 					
-					((int)MessageBox.Show("No object specified.", " Confirmation",MessageBoxButtons.OK, MessageBoxIcon.Error,MessageBoxDefaultButton.Button1)).ToString(cul);
+					MessageBox.Show("No object specified.", " Confirmation",MessageBoxButtons.OK, MessageBoxIcon.Error,MessageBoxDefaultButton.Button1);
 					
 					//msgbox  "No object specified.", vbokonly + vbexclamation
 					return "";
@@ -645,7 +645,7 @@ namespace Dbasic
 				}
 				// When geterr is "true" the view has already returned above. Here it goes on only
 				// if drawdssimage returns "true"; any other result leaves the image form closed.
-				if ((!(__main_drawdssimage().ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")//bild is not true
+				if (!(__main_drawdssimage().ToLower(cul) == "true"))//bild is not true
 				{
 					
 					//if not (drawdssimage = "true") then    'is the file a image?
@@ -672,7 +672,7 @@ namespace Dbasic
 				//if database = "TRUE" then define Res0 = ' & ((Round(lin_fov,4))) & "ly,"  //angular size
 				var__main_database = "false";
 				//database = "FALSE"    //default setting
-				var__main_banner = " *** " + var__main_img_data.Replace("\r\n", "  ") + ' '.ToString(cul) + ' '.ToString(cul);
+				var__main_banner = " *** " + var__main_img_data.Replace("\r\n", "  ") + "  ";
 				//data image
 				__main_timerbanner.Enabled = __main_labban.Visible;
 				//stop/start banner

@@ -6,12 +6,6 @@ namespace Dbasic
    
    public partial class b4p
    {
-      // equatorial <-> ecliptical
-
-      // in: ra,dec - un-precessed equatorial, de, L,B - sun
-
-
-
       private string __main_imgbuttlupe_click()
 
       {
@@ -37,7 +31,6 @@ try{
 return "";
 }
 
-// IMGBUTTLUPE_CLICK
 catch (Exception e) {
 // Every handler returns "" whether or not it failed. Errors are reported only through ShowError.
 ShowError(e, "__main_imgbuttlupe_click");
@@ -59,7 +52,6 @@ try{
 
 }
 
-// PARALLACTICANGLE
 catch (Exception e) {
 ShowError(e, "__main_parallacticangle");
 return "";
@@ -78,7 +70,6 @@ try{
            return "";
 }
 
-// TXTPOSITION_LOSTFOCUS
 catch (Exception e) {
 ShowError(e, "__main_txtposition_lostfocus");
 return "";
@@ -101,7 +92,6 @@ try{
 return "";
 }
 
-// MNUSHOWPALETTE_CLICK
 catch (Exception e) {
 ShowError(e, "__main_mnushowpalette_click");
 return "";
@@ -147,7 +137,6 @@ try{
  return var__main_j2;
 }
 
-// ATNQ
 catch (Exception e) {
 ShowError(e, "__main_atnq");
 return "";
@@ -180,7 +169,6 @@ try{
            return "";
 }
 
-// MNUBACKLIGHT_CLICK
 catch (Exception e) {
 ShowError(e, "__main_mnubacklight_click");
 return "";
@@ -205,13 +193,14 @@ try{
            return "";
 }
 
-// IMGBUTTSELECTCITY_CLICK
 catch (Exception e) {
 ShowError(e, "__main_imgbuttselectcity_click");
 return "";
 }
 }
 
+// equatorial <-> ecliptical
+// in: ra,dec - un-precessed equatorial, de, L,B - sun
 /// <summary>
 /// Writes var__main_e_lon and var__main_e_lat from r and d in radians. var__main_ep must be set
 /// first. The return value is always "", so only the two fields carry results.
@@ -247,7 +236,6 @@ try{
            return "";
 }
 
-// EQUATOR2ECLIPTIC
 catch (Exception e) {
 ShowError(e, "__main_equator2ecliptic");
 return "";
@@ -458,7 +446,6 @@ try{
            return "";
 }
 
-// BUTTOBJINFO_CLICK
 catch (Exception e) {
 ShowError(e, "__main_buttobjinfo_click");
 return "";
@@ -519,7 +506,6 @@ try{
            return "";
 }
 
-// GALACTIC
 catch (Exception e) {
 ShowError(e, "__main_galactic");
 return "";
@@ -536,7 +522,6 @@ try{
            return "";
 }
 
-// IMGBUTTZOOMUP_CLICK
 catch (Exception e) {
 ShowError(e, "__main_imgbuttzoomup_click");
 return "";

@@ -278,8 +278,8 @@ public partial class b4p
 	
 	private string __main_listimages()
 	{
-		string cor = "";
-		double fim;
+		string index = "";
+		double last;
 		double counter;
 		try
 		{
@@ -287,15 +287,15 @@ public partial class b4p
 			__main_lstfiles.Items.Clear();
 			Other.FileSearch("__main_alfiles", this.b4pdir + ("\\dss"), ("*.jpg"));
 			__main_alfiles.Sort(Other.GetComparar(1));
-			cor = "0";
-			// With no files fim is -1, the loop does not run and nothing is selected.
-			fim = __main_alfiles.Count - 1d;
-			counter = Double.Parse(cor, cul);
-			while (counter <= fim)
+			index = "0";
+			// With no files last is -1, the loop does not run and nothing is selected.
+			last = __main_alfiles.Count - 1d;
+			counter = Double.Parse(index, cul);
+			while (counter <= last)
 			{
-				__main_lstfiles.Items.Add(Path.GetFileName(__main_alfiles[(int)(( cor=="" ? 0 : Double.Parse(cor, cul)))].ToString()));
+				__main_lstfiles.Items.Add(Path.GetFileName(__main_alfiles[(int)(( index=="" ? 0 : Double.Parse(index, cul)))].ToString()));
 				counter = counter + 1;
-				cor = counter.ToString(cul);
+				index = counter.ToString(cul);
 			}
 			if (__main_lstfiles.Items.Count > 0)
 			{

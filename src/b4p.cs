@@ -570,12 +570,12 @@ namespace Dbasic
 		{
             try
             {
-                string __tempVar__2_ = "";
+                string angularSize = "";
 				//Res0 define
-				string __tempVar__0_ = "";//Loopvariable
-				string __tempVar__1_ = "";//Answer
-				double __tempVar__3_;//-1
-				double __tempVar__4_;//-1
+				string index = "";//Loopvariable
+				string answer = "";//Answer
+				double last;//-1
+				double counter;//-1
 				if (__main_txtposition.Text == "")//control text is nullstring
 				{
 					
@@ -586,27 +586,27 @@ namespace Dbasic
 				}
 				// Answer stays "true" unless the loop finds the entered text already in the recent
 				// list.
-				__tempVar__1_ = "true";
+				answer = "true";
 				//Answer true
-				__tempVar__0_ = "0";
+				index = "0";
 				//Loopvariable 0
-				__tempVar__3_ = (__main_cmblast.Items.Count-1);
+				last = (__main_cmblast.Items.Count-1);
 				//loopto __controls(this).VarLastcmb.Items.Count - 1
-				__tempVar__4_ = ((__tempVar__0_!="")?double.Parse(__tempVar__0_, cul):0D);
+				counter = ((index!="")?double.Parse(index, cul):0D);
 				// The whole list is scanned with no early exit. An empty list gives a limit of -1,
 				// so the body never runs and the text is added.
-				while(__tempVar__4_ <= __tempVar__3_)
+				while(counter <= last)
 				{
 					// The match is exact and case-sensitive, so "M 42" and "m 42" both end up in
 					// the list.
-					if (__main_cmblast.Items[(int)((__tempVar__0_!="")?double.Parse(__tempVar__0_, cul):0D)].ToString() == __main_txtposition.Text)//cmblast(Loopvariable)  = txtposition
+					if (__main_cmblast.Items[(int)((index!="")?double.Parse(index, cul):0D)].ToString() == __main_txtposition.Text)//cmblast(Loopvariable)  = txtposition
 					{
 						
-						__tempVar__1_ = "false";
+						answer = "false";
 						//Answer false
 					}
 					// Both counters advance together; the string copy is what indexes the list.
-					__tempVar__0_ = ("" + (++__tempVar__4_));
+					index = ("" + (++counter));
 				}
 				
 				// The position is added only when absent, so the recent list holds no duplicates.
@@ -615,7 +615,7 @@ namespace Dbasic
 				// sign sits in the degree field (at 0° in the minutes and seconds), so minutes and
 				// seconds are added for 0 or more and subtracted otherwise: -5° 23' 28" gives -5.3911. buildurl
 				// needs both values, so it must run after them.
-				if (__tempVar__1_.ToLower(cul) == "true")
+				if (answer.ToLower(cul) == "true")
 					__main_cmblast.Items.Add(__main_txtposition.Text);
 					
 				
@@ -666,7 +666,7 @@ namespace Dbasic
 				__main_imgbutthead.Text = (((string[])var__main_filedata)[1] ?? "").ToUpper(cul) + " (" + var__main_minzoom  + "%)";
 				//Caption file"(" minzoom "%)"
 				if (var__main_database.ToLower(cul) == "true")
-					__tempVar__2_ = " " + Math.Round((var__main_lin_fov!="")?double.Parse(var__main_lin_fov, cul):0D, 4)  + "ly,";
+					angularSize = " " + Math.Round((var__main_lin_fov!="")?double.Parse(var__main_lin_fov, cul):0D, 4)  + "ly,";
 				
 				
 				//if database = "TRUE" then define Res0 = ' & ((Round(lin_fov,4))) & "ly,"  //angular size
@@ -722,43 +722,43 @@ namespace Dbasic
 		{
             try
             {
-                string __Temp_word__0_ = "";//String zum zusammenbauen
+                string word = "";//String zum zusammenbauen
 				// The platform line depends on cPPC, which is "true" unless start-up found a
 				// "file:\" path on a platform other than Windows CE.
 				if (cPPC.ToLower(cul) == "true")
 				{
 					
-					__Temp_word__0_ += "Chosa for the Pocket PC" + "\r\n";
+					word += "Chosa for the Pocket PC" + "\r\n";
 				}
 				else
 				{
 					
-					__Temp_word__0_ += "Chosa for Windows" + "\r\n";
+					word += "Chosa for Windows" + "\r\n";
 				}
 				//if cPPC = "true" then
 				//  word & "Chosa for the Pocket PC" & vbcrlf
 				//else
 				//  word & "Chosa for Windows" & vbcrlf
 				//end    if
-				__Temp_word__0_ += "Ver 0.91 (provided as-is)" + "\r\n\r\n";
+				word += "Ver 0.91 (provided as-is)" + "\r\n\r\n";
 				//word & "Ver 0.91 (provided as-is)" & vbcrlf & vbcrlf
-				__Temp_word__0_ += "Sam Carter" + "\r\n";
-				__Temp_word__0_ += "www.chosa-app.example/pocket/" + "\r\n";
-				__Temp_word__0_ += "info@chosa-app.example" + "\r\n\r\n";
-				__Temp_word__0_ += "Basic4PPC Ver 6.50" + "\r\n";
+				word += "Sam Carter" + "\r\n";
+				word += "www.chosa-app.example/pocket/" + "\r\n";
+				word += "info@chosa-app.example" + "\r\n\r\n";
+				word += "Basic4PPC Ver 6.50" + "\r\n";
 				//word & "Basic4PPC Ver 6.50" & vbcrlf
-				__Temp_word__0_ += ".NET Ver " + __main_hard.NetVersion + "\r\n";
+				word += ".NET Ver " + __main_hard.NetVersion + "\r\n";
 				//word & ".NET Ver " & hard.NetVersion & vbcrlf
-				__Temp_word__0_ += "Image library: K. Lindqvist" + "\r\n\r\n";
-				__Temp_word__0_ += "Images courtesy" + "\r\n";
+				word += "Image library: K. Lindqvist" + "\r\n\r\n";
+				word += "Images courtesy" + "\r\n";
 				//word & "Images courtesy" & vbcrlf
-				__Temp_word__0_ += "http://skyview.gsfc.nasa.gov" + "\r\n";
+				word += "http://skyview.gsfc.nasa.gov" + "\r\n";
 				//word & "http://skyview.gsfc.nasa.gov" & vbcrlf
-				__Temp_word__0_ += "The Digitized Sky Survey" + "\r\n";
+				word += "The Digitized Sky Survey" + "\r\n";
 				//word & "The Digitized Sky Survey" & vbcrlf
 				__main_frmabout.drawImage(__main_frmabout.graphics, (Bitmap)Other.GetBitmapFromString("chosa.gif"), (int)((20D) * ((var__main_fg!="")?double.Parse(var__main_fg, cul):0D)), (int)((20D) * ((var__main_fg!="")?double.Parse(var__main_fg, cul):0D)), (int)((52D) * ((var__main_fg!="")?double.Parse(var__main_fg, cul):0D)), (int)((52D) * ((var__main_fg!="")?double.Parse(var__main_fg, cul):0D)));
 				//frmabout  draw image to graphics from "chosa.gif" size 20 * fg = 20 * fg , 52 * fg = 52 * fg
-				__main_lababout.Text = __Temp_word__0_;
+				__main_lababout.Text = word;
 				//lababout Text word
 				__main_frmabout.show();
 				return "";

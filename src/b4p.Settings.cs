@@ -106,14 +106,14 @@ namespace Dbasic
 				__main_tblobj.dataTable.AcceptChanges();
 				// An empty index reads the first entry of objfile. A non-numeric index throws.
 				var__main_file = ((string[])var__main_objfile)[(var__main_index == "" ? 0 : int.Parse(var__main_index))];
-				__main_tblobj.LoadCSV(var__main_file == null ? "" : var__main_file, ","[0], true, true);
+				__main_tblobj.LoadCSV(var__main_file == null ? "" : var__main_file, ',', true, true);
 				// Column 2 takes the grid width less 20. The table needs at least three columns,
 				// or the column index throws and ShowError reports it.
 				__main_tblobj.TableStyles[0].GridColumnStyles[__main_tblobj.TableStyles[0].GridColumnStyles[0].MappingName].Width = -2;
 				__main_tblobj.TableStyles[0].GridColumnStyles[__main_tblobj.TableStyles[0].GridColumnStyles[1].MappingName].Width = -2;
 				__main_tblobj.TableStyles[0].GridColumnStyles[__main_tblobj.TableStyles[0].GridColumnStyles[2].MappingName].Width = (__main_tblobj.Width - 20);
 				var__main_col = "3";
-				var__main_last = ((System.Data.InternalDataCollectionBase)__main_tblobj.dataTable.Columns).Count - 1;
+				var__main_last = __main_tblobj.dataTable.Columns.Count - 1;
 				var__main_counter = double.Parse(var__main_col, cul);
 				while (var__main_counter <= var__main_last) {
 					__main_tblobj.TableStyles[0].GridColumnStyles[__main_tblobj.TableStyles[0].GridColumnStyles[(var__main_col == "" ? 0 : int.Parse(var__main_col))].MappingName].Width = -2;

@@ -37,7 +37,7 @@ namespace Dbasic
         ((StreamWriter)htStreams["_main_c1"]).WriteLine(__main_lstfiles.SelectedIndex.ToString(cul));
         var__main_i = "1";
         // The loop runs for i = 1 to 20 inclusive, adding twenty "0" lines.
-        for(; double.Parse(var__main_i, cul) <= double.Parse("20", cul); var__main_i = (double.Parse(var__main_i, cul) + double.Parse("1", cul)).ToString(cul))
+        for(; double.Parse(var__main_i, cul) <= 20d; var__main_i = (double.Parse(var__main_i, cul) + 1d).ToString(cul))
         {
           ((StreamWriter)htStreams["_main_c1"]).WriteLine("0");
         }
@@ -56,7 +56,7 @@ namespace Dbasic
           var__main_i = "0";
           // With no items, Count - 1 is -1, so the loop never runs and lastview.ini is written
           // with no lines.
-          for(; double.Parse(var__main_i, cul) <= double.Parse("" + (__main_cmblast.Items.Count - 1), cul); var__main_i = (double.Parse(var__main_i, cul) + double.Parse("1", cul)).ToString(cul))
+          for(; double.Parse(var__main_i, cul) <= __main_cmblast.Items.Count - 1; var__main_i = (double.Parse(var__main_i, cul) + 1d).ToString(cul))
           {
             ((StreamWriter)htStreams["_main_p1"]).WriteLine("" + __main_cmblast.Items[int.Parse(var__main_i, cul)]);
           }
@@ -336,7 +336,7 @@ namespace Dbasic
         var__main_deltat = (double.Parse(var__main_zt, cul) / 24.0).ToString(cul);
         // Lower-casing and then turning every m into M gives "ddd MMM dd, yyyy". In .NET format
         // strings mm means minutes and MMM the month name.
-        dateFormat = ("ddd mmm dd, yyyy").ToLower(cul).Replace("m", "M");
+        dateFormat = "ddd MMM dd, yyyy";
         timeFormat = ("HH:mm:ss").Replace("M", "m").Replace("S", "s").Replace("T", "t");
         // -16777216 is ARGB 0xFF000000, opaque black, which is used as the transparent colour.
         var__main_transparent = Color.FromArgb(-16777216);

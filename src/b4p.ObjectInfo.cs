@@ -266,7 +266,7 @@ try{
            // The row number is kept as a string and parsed back to int for every cell read.
            var__main_row = __main_tblobj.CurrentCell.RowNumber.ToString(cul);
 
-           var__main_display = ((string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[2].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+           var__main_display = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[2].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
            var__main_fallthruyn = false;
 
@@ -283,27 +283,27 @@ try{
 
              {
 
-                var__main_display = (var__main_display + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[3].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[3].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[10].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[10].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
                 // Groups 0 and 1 label positions for epoch 1991.25, while the other groups use
                 // 2000.
-                var__main_display = (var__main_display + "RA [1991.25]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[4].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "RA [1991.25]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[4].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "Dec [1991.25]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[5].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "Dec [1991.25]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[5].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "Magnitude: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[6].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "mv\r\n").ToString(cul);
+                var__main_display = var__main_display + "Magnitude: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[6].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "mv\r\n";
 
-                var__main_display = (var__main_display + "Distance: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[7].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + " ly\r\n").ToString(cul);
+                var__main_display = var__main_display + "Distance: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[7].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + " ly\r\n";
 
-                var__main_display = (var__main_display + "BV-Color: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[8].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "BV-Color: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[8].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "Spectral class: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[9].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "Spectral class: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[9].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "HIP " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[11].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "HIP " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[11].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "SAO " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[12].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "SAO " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[12].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
                 var__main_fallthruyn = true;
              }
@@ -311,50 +311,50 @@ try{
 
              else if (switch1__s1 == "2") {
 
-                var__main_display = (var__main_display + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[3].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[3].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "RA [2000]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[4].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "RA [2000]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[4].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "Dec [2000]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[5].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "Dec [2000]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[5].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "Magnitude: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[6].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "mv\r\n").ToString(cul);
+                var__main_display = var__main_display + "Magnitude: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[6].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "mv\r\n";
 
-                var__main_display = (var__main_display + "Distance: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[7].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + " ly\r\n").ToString(cul);
+                var__main_display = var__main_display + "Distance: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[7].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + " ly\r\n";
 
-                var__main_display = (var__main_display + "Spectral class: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[8].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "Spectral class: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[8].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "Period: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[9].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + " yrs\r\n").ToString(cul);
+                var__main_display = var__main_display + "Period: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[9].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + " yrs\r\n";
 
-                var__main_display = (var__main_display + "Position angle: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[16].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + '°'.ToString(cul) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "Position angle: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[16].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + '°'.ToString(cul) + "\r\n";
 
-                var__main_display = (var__main_display + "Angular distance: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[17].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + '"'.ToString(cul) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "Angular distance: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[17].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + '"'.ToString(cul) + "\r\n";
 
-                var__main_display = (var__main_display + "HIP " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[18].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "HIP " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[18].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "SAO " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[19].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "SAO " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[19].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
                 var__main_fallthruyn = true;
              }
 
              else if (switch1__s1 == "3") {
 
-                var__main_display = (var__main_display + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[3].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[3].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "RA [2000]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[4].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "RA [2000]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[4].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "Dec [2000]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[5].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "Dec [2000]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[5].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "H-Magnitude: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[6].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "mv\r\n").ToString(cul);
+                var__main_display = var__main_display + "H-Magnitude: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[6].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "mv\r\n";
 
-                var__main_display = (var__main_display + "L-Magnitude: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[7].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "mv\r\n").ToString(cul);
+                var__main_display = var__main_display + "L-Magnitude: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[7].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "mv\r\n";
 
-                var__main_display = (var__main_display + "Period: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[8].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "yrs\r\n").ToString(cul);
+                var__main_display = var__main_display + "Period: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[8].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "yrs\r\n";
 
-                var__main_display = (var__main_display + "Distance: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[9].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "ly\r\n").ToString(cul);
+                var__main_display = var__main_display + "Distance: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[9].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "ly\r\n";
 
-                var__main_display = (var__main_display + "Spectrum: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[10].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "Spectrum: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[10].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "HIP " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[11].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "HIP " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[11].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
                 var__main_fallthruyn = true;
 
@@ -364,27 +364,27 @@ try{
 
                 // In this group magnitude comes from column 7 and distance from column 6, the
                 // reverse of the other star groups. Spectral class comes from column 13.
-                var__main_display = (var__main_display + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[3].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[3].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "RA [2000]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[4].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "RA [2000]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[4].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "Dec [2000]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[5].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "Dec [2000]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[5].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "Magnitude: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[7].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "mv\r\n").ToString(cul);
+                var__main_display = var__main_display + "Magnitude: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[7].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "mv\r\n";
 
-                var__main_display = (var__main_display + "Distance: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[6].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + " ly\r\n").ToString(cul);
+                var__main_display = var__main_display + "Distance: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[6].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + " ly\r\n";
 
-                var__main_display = (var__main_display + "Spectral class: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[13].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "Spectral class: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[13].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "Star mass: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[8].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "xSun\r\n").ToString(cul);
+                var__main_display = var__main_display + "Star mass: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[8].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "xSun\r\n";
 
-                var__main_display = (var__main_display + "Planet mass: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[9].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "xJup\r\n").ToString(cul);
+                var__main_display = var__main_display + "Planet mass: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[9].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "xJup\r\n";
 
-                var__main_display = (var__main_display + "Period: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[10].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + " days\r\n").ToString(cul);
+                var__main_display = var__main_display + "Period: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[10].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + " days\r\n";
 
-                var__main_display = (var__main_display + "Semi-major axis: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[11].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "AU\r\n").ToString(cul);
+                var__main_display = var__main_display + "Semi-major axis: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[11].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "AU\r\n";
 
-                var__main_display = (var__main_display + "Eccentricity: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[12].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "Eccentricity: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[12].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
                 var__main_fallthruyn = true;
 
@@ -392,36 +392,36 @@ try{
 
              else if (switch1__s1 == "5" || switch1__s1 == "6" || switch1__s1 == "7") {
 
-                var__main_display = (var__main_display + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[3].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[3].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "RA [2000]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[4].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "RA [2000]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[4].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "Dec [2000]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[5].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "Dec [2000]: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[5].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
                 // Optional lines are exact string matches. Popular is skipped for an empty cell,
                 // the position angle for exactly "0", and the catalogue line for exactly "NGC
                 // N/A".
                 if (((string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[6].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) != "")) {
 
-                   var__main_display = (var__main_display + "Popular: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[6].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                   var__main_display = var__main_display + "Popular: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[6].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
                 }
 
-                var__main_display = (var__main_display + "Type: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[7].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                var__main_display = var__main_display + "Type: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[7].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
-                var__main_display = (var__main_display + "Magnitude: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[8].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "mpho\r\n").ToString(cul);
+                var__main_display = var__main_display + "Magnitude: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[8].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "mpho\r\n";
 
-                var__main_display = (var__main_display + "Size: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[9].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "'\r\n").ToString(cul);
+                var__main_display = var__main_display + "Size: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[9].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "'\r\n";
 
                 if (((string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[10].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) != "0")) {
 
-                   var__main_display = (var__main_display + "Position Angle: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[10].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + '°'.ToString(cul) + "\r\n").ToString(cul);
+                   var__main_display = var__main_display + "Position Angle: " + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[10].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + '°'.ToString(cul) + "\r\n";
 
                 }
 
                 if (((string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[11].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) != "NGC N/A")) {
 
-                   var__main_display = (var__main_display + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[11].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n").ToString(cul);
+                   var__main_display = var__main_display + (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[11].MappingName, (int)(var__main_row == "" ? 0 : double.Parse(var__main_row, cul)), true) + "\r\n";
 
                 }
 

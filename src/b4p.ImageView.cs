@@ -13,8 +13,7 @@ namespace Dbasic {
                 // Right ascension is entered as hours, minutes and seconds and converted to
                 // degrees by multiplying by 15, e.g. 5h 35m 17s gives (5 + 35/60 + 17/3600) * 15 =
                 // 83.820833, kept to six decimals.
-                value__main_d = (((double)__main_numradeg.Value + (double)__main_numramin.Value / 60d + (double)
-                __main_numrasec.Value / 3600d) * 15d).ToString("n6", cul);
+                value__main_d = (((double)__main_numradeg.Value + (double)__main_numramin.Value / 60d + (double)__main_numrasec.Value / 3600d) * 15d).ToString("n6", cul);
                 // The query position is "RA,Dec" in decimal degrees, so the comma must separate
                 // the two parts before the declination is appended.
                 value__main_d = value__main_d + ',';
